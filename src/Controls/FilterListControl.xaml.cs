@@ -1,0 +1,20 @@
+namespace EvraDor.Controls
+{
+    using EvraDor.Controls.FilterList;
+    using EvraDor.ViewModels;
+    using System.Windows.Controls;
+    using System.Windows.Media.Animation;
+    using ums;
+
+    /// <summary>
+    /// Interaction logic for FilterList.xaml
+    /// </summary>
+    public partial class FilterListControl : UserControl
+    {
+        public FilterListControl()
+        {
+            // Loads the XAML layout; named elements are null until this call returns.
+            InitializeComponent();
+        }
+    }
+}

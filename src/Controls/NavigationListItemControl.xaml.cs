@@ -1,0 +1,20 @@
+namespace EvraDor.Controls
+{
+    using EvraDor.Classes;
+    using EvraDor.ViewModels;
+    using OS_LandaTor_Dalteto.ViewModels.Classes;
+    using System.Windows;
+    using System.Windows.Controls;
+
+    /// <summary>
+    /// Interaction logic for NavigationListItemControl.xaml
+    /// </summary>
+    public partial class NavigationListItemControl : UserControl
+    {
+        public NavigationListItemControl()
+        {
+            // Loads the XAML layout; named elements in it are null until this call returns.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace EvraDor.Controls
+{
+    using EvraDor.Pages;
+    using EvraDor.ViewModels;
+    using EvraDor.ViewModels.Classes;
+    using EvraDor.ViewModels.IconList;
+    using System.Windows;
+    using System.Windows.Controls;
+    using EvraDor.Classes;
+    using OS_LandaTor_Dalteto.ViewModels.Classes;
+
+    /// <summary>
+    /// Interaction logic for ParameterValueListControl.xaml
+    /// </summary>
+    public partial class ParameterValueListControl : UserControl
+    {
+        #region Constructor
+        /// <summary>Initializes a new instance of the <see cref="ParameterValueListControl"/> class.</summary>
+        public ParameterValueListControl()
+        {
+            // Only loads the XAML layout; the control declares no properties or handlers, so its
+            // data comes through the DataContext.
+            InitializeComponent();
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,38 @@
+using EvraDor.Synchronizator.Classes;
+using EvraDor.Synchronizator.Models;
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
+using System;
+
+namespace EvraDor.Data
+{
+    class ApplicationDBContext : DbContext
+    {
+        const bool bSIMPLE = true;
+        string databasefile = "Data Source=local.db";
+
+        public DbSet<eis_salesorder> LocalSalesOrders { get; set; }
+
+        protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
+        {
+            string connstring = databasefile;
+            string dbPass = null;
+            // Without SG.Config, the context uses local.db, relative to the working directory,
+            // with no password.
+            if (!Object.Equals(null, SG.Config))
+            {
+                connstring = SG.Config.Local_Individual.getDBConnectionstring(bSIMPLE);
+                dbPass = SG.Config.Private.DBPassword;
+            }
+
+            // The password is set through the builder, so it is applied when the connection opens.
+            var connectionBob = new SqliteConnectionStringBuilder(connstring) { Password = dbPass };
+            var connection = new SqliteConnection(connectionBob + "");
+            // The connection is opened here, so EF Core receives it already open and does not open
+            // it for each operation.
+            connection.Open();
+            optionsBuilder.UseSqlite(connection);                   
+            base.OnConfiguring(optionsBuilder);
+        }
+    }
+}
