@@ -36,11 +36,11 @@ namespace EvraDor
         private bool checkConnection()
         {
             PogTableInfo _Table = SG.ExistujiciTabulky[SE.APP_TABLES.eis_eshop];
-            _Table.DBBrarovelDataTable.Clear(); ;
+            _Table.DBEvidioDataTable.Clear(); ;
             String MessageProgres = "";
             checkTable(_Table, ref MessageProgres);
 
-            return _Table.DBBrarovelDataTable.Rows.Count > 0;
+            return _Table.DBEvidioDataTable.Rows.Count > 0;
 
 
         }
@@ -48,7 +48,7 @@ namespace EvraDor
         private void checkTable(PogTableInfo _Table, ref string MessageProgres)
         {
             Param enParam = new Param();
-            DBBrarovel.getBrarovelTableIDs(_Table, enParam, ref MessageProgres);
+            DBEvidio.getEvidioTableIDs(_Table, enParam, ref MessageProgres);
         }
 
 
@@ -70,7 +70,7 @@ namespace EvraDor
                 foreach (var table in SG.ExistujiciTabulky)
                 {
                     // Only tables whose SyncType is the default are downloaded here.
-                    if (table.Value.SyncType == default(SE.SYNC_TYPE))
+                    if (table.Value.SyncType == default(SE.SyncType))
                     {
                         
                         SE.APP_TABLES key = table.Key;

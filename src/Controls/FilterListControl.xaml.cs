@@ -1,10 +1,8 @@
 namespace EvraDor.Controls
 {
-    using EvraDor.Controls.FilterList;
     using EvraDor.ViewModels;
     using System.Windows.Controls;
     using System.Windows.Media.Animation;
-    using ums;
 
     /// <summary>
     /// Interaction logic for FilterList.xaml

@@ -1,6 +1,5 @@
 namespace EvraDor.Controls
 {
-    using OS_LandaTor_Dalteto.ViewModels.IconList;
     using System.Collections.Concurrent;
 
     using System.Windows.Controls;

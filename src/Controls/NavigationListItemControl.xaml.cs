@@ -1,8 +1,6 @@
 namespace EvraDor.Controls
 {
-    using EvraDor.Classes;
     using EvraDor.ViewModels;
-    using OS_LandaTor_Dalteto.ViewModels.Classes;
     using System.Windows;
     using System.Windows.Controls;
 

@@ -1,6 +1,5 @@
 namespace EvraDor.Controls
 {
-    using OS_LandaTor_Dalteto.ViewModels.Classes;
     using System.Windows;
     using System.Windows.Controls;
 

@@ -4,8 +4,6 @@ namespace EvraDor.Controls
     using EvraDor.Pages;
     using EvraDor.ViewModels;
     using OS_LandaTor_Dalteto.ViewModels;
-    using OS_LandaTor_Dalteto.Apps.Ordering.ViewModels;
-    using OS_LandaTor_Dalteto.Apps.PhotoTouch.ViewModels;
     using System.ComponentModel;
     using System.Threading.Tasks;
     using System.Windows;

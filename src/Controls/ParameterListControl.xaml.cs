@@ -1,5 +1,3 @@
-using EvraDor.Controls.ParameterList;
-using ums;
 using EvraDor.ViewModels;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;

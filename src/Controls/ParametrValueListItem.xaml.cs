@@ -2,12 +2,8 @@ namespace EvraDor.Controls
 {
     using EvraDor.Pages;
     using EvraDor.ViewModels;
-    using EvraDor.ViewModels.Classes;
-    using EvraDor.ViewModels.IconList;
     using System.Windows;
     using System.Windows.Controls;
-    using EvraDor.Classes;
-    using OS_LandaTor_Dalteto.ViewModels.Classes;
 
     /// <summary>
     /// Interaction logic for ParametrValueListItem.xaml

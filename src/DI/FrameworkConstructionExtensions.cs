@@ -35,6 +35,7 @@ namespace EvraDor.DI
             construction.Services
              .AddTransient<IFileManager, BaseFileManager>()
              .AddTransient<IUIManager, UIManager>()
+             .AddTransient<ITaskManager, TaskManager>()
             ;
             return construction;
         }

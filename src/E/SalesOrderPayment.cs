@@ -8,6 +8,7 @@ namespace EvraDor.E
         Invoice,
         InAdvance,
         OnDelivery,
-        CashToOZ
+        CashToOZ,
+        CashFromCustomer
     }
 }

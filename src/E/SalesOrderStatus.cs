@@ -17,6 +17,7 @@ namespace EvraDor.E
         Error_NoRows = 999,
         Expeding = 2,
         OnTheWay = 3,
-        Done = 4
+        Done = 4,
+        InProgress = 8
     }
 }

@@ -7,7 +7,6 @@ using EvraDor.Synchronizator.Classes;
 using Microsoft.AspNetCore.SignalR.Client;
 using OS_LandaTor_Dalteto.G;
 using OS_LandaTor_Dalteto.Synchronizator.Classes;
-using OS_LandaTor_Dalteto.Synchronizator.Models;
 using System;
 using System.IO;
 using System.Text;

@@ -1,4 +1,4 @@
-using OS_LandaTor_Dalteto.G.GE;
+using static OS_LandaTor_Dalteto.G.GE;
 
 namespace EvraDor.Models
 {

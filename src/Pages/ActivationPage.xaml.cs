@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using EvraDor.L;
 using EvraDor.ViewModels;
 using OS_LandaTor_Dalteto.G;
-using OS_LandaTor_Dalteto.OS;
 using OS_LandaTor_Dalteto.Synchronizator.Classes;
 
 namespace EvraDor.Pages {

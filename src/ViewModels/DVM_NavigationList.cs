@@ -1,5 +1,4 @@
 using OS_LandaTor_Dalteto.ViewModels;
-using OS_LandaTor_Dalteto.Classes;
 using OS_LandaTor_Dalteto.G;
 using static OS_LandaTor_Dalteto.G.GE;
 using System.Windows;

@@ -1,5 +1,4 @@
 using EvraDor.Synchronizator.Models;
-using OS_LandaTor_Dalteto.Classes;
 using System;
 using System.Collections.ObjectModel;
 

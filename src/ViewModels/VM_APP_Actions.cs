@@ -1,13 +1,10 @@
 using EvraDor.DataModels;
 using EvraDor.DI;
-using OS_LandaTor_Dalteto.Tools;
 using OS_LandaTor_Dalteto.ViewModels;
 using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using OS_LandaTor_Dalteto.Synchronizator.Classes.DBComm;
-using OS_LandaTor_Dalteto.Synchronizator.Classes.AppServer;
 
 namespace EvraDor.ViewModels
 {

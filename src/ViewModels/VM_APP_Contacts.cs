@@ -1,11 +1,7 @@
 using EvraDor.DataModels;
 using EvraDor.DI;
-using OS_LandaTor_Dalteto.Tools;
 using OS_LandaTor_Dalteto.ViewModels;
 using System.ComponentModel;
-using OS_LandaTor_Dalteto.Synchronizator.Classes.DBComm;
-using OS_LandaTor_Dalteto.Synchronizator.Classes.AppServer;
-using EvraDor.Synchronizator.Classes.AppServerCommunicator;
 
 namespace EvraDor.ViewModels
 {

@@ -3,13 +3,9 @@ using EvraDor.DI;
 using EvraDor.Synchronizator.Classes;
 using EvraDor.Synchronizator.Models;
 using OS_LandaTor_Dalteto.Models;
-using OS_LandaTor_Dalteto.Tools;
 using OS_LandaTor_Dalteto.ViewModels;
 using System;
 using System.ComponentModel;
-using OS_LandaTor_Dalteto.Synchronizator.Classes.DBComm;
-using OS_LandaTor_Dalteto.Synchronizator.Classes.AppServer;
-using EvraDor.Synchronizator.Classes.AppServerCommunicator;
 using System.Collections.ObjectModel;
 
 namespace EvraDor.ViewModels

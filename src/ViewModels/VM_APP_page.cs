@@ -1,13 +1,7 @@
-using EvraDor.DatagridModels;
 using EvraDor.DataModels;
 using EvraDor.DI;
 using EvraDor.Extensions;
-using EvraDor.Globalisation;
 using EvraDor.Synchronizator.Models;
-using EvraDor.Tools;
-using OS_LandaTor_Dalteto.Extensions;
-using OS_LandaTor_Dalteto.Interfaces;
-using OS_LandaTor_Dalteto.Tools;
 using OS_LandaTor_Dalteto.ViewModels;
 using System;
 using System.Collections;

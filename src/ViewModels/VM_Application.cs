@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Threading;
-using EvraDor.Cmn;
 using EvraDor.DataModels;
 using EvraDor.DI;
 using EvraDor.Synchronizator.Classes;
@@ -24,7 +23,6 @@ using EvraDor.E;
 using EvraDor.HUB;
 using OS_LandaTor_Dalteto.ViewModels;
 using OS_LandaTor_Dalteto.Synchronizator;
-using OS_LandaTor_Dalteto.Synchronizator.Events;
 using OS_LandaTor_Dalteto.Synchronizator.Classes;
 
 namespace EvraDor.ViewModels

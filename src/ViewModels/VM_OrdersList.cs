@@ -1,11 +1,7 @@
 using EvraDor.Synchronizator.Models;
-using EvraDor.WPF.Classes;
 using Dna;
 using OS_LandaTor_Dalteto.ViewModels;
-using OS_LandaTor_Dalteto.DI;
 using System;
-using EvraDor.Synchronizator.Interfaces;
-using OS_LandaTor_Dalteto.Interfaces;
 
 namespace EvraDor.ViewModels
 {

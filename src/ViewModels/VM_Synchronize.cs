@@ -333,9 +333,9 @@ namespace EvraDor.ViewModels
                     Progress = (int)(i * iAdd);
                     // The short delay lets the UI render the progress change between tables.
                     await Task.Delay(30);
-                    // Only Download tables are fetched; other types never reach DownloadedTables,
+                    // Only Synced tables are fetched; other types never reach DownloadedTables,
                     // so their presence ends the loop by the no-progress rule.
-                    if (_Table.SyncType == SyncType.Download
+                    if (_Table.SyncType == SyncType.Synced
                         )
                     {
                         APP_TABLES eTable = kvp.Key;

@@ -101,10 +101,10 @@ namespace OS_LandaTor_Dalteto.G
         /// <summary>
         /// Returns the first user whose EXTID_eis_user matches exactly, or null when none does.
         /// </summary>
-        public static Models.OSApp_User GetUserByExtId(ObservableCollection<Models.OSApp_User> _Users, string _EXTID_eis_user)
+        public static EvraDor.Models.OSApp_Account GetUserByExtId(ObservableCollection<EvraDor.Models.OSApp_Account> _Users, string _EXTID_eis_user)
         {
-            System.Collections.Generic.List<Models.OSApp_User> ListUser = System.Linq.Enumerable.ToList(
-                       System.Linq.Enumerable.Where(_Users, delegate (Models.OSApp_User i) { return i.EXTID_eis_user == _EXTID_eis_user; }
+            System.Collections.Generic.List<EvraDor.Models.OSApp_Account> ListUser = System.Linq.Enumerable.ToList(
+                       System.Linq.Enumerable.Where(_Users, delegate (EvraDor.Models.OSApp_Account i) { return i.EXTID_eis_user == _EXTID_eis_user; }
                        ));
             if (System.Linq.Enumerable.Count(ListUser) > 0)
             {

@@ -1,8 +1,5 @@
 using EvraDor;
-using EvraDor.Cipher;
 using EvraDor.Synchronizator;
-using EvraDor.Synchronizator.PogObjects;
-using EvraDor.Synchronizator.SpecifickeMetody;
 using Dna;
 using System;
 using System.Collections.Generic;
@@ -62,7 +59,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
             {
 
 
-                PogTableInfo PTI = new PogTableInfo(L.LC.getTable(entry.Key.ToString().Replace("class_", "")));
+                PogTableInfo PTI = new PogTableInfo(EvraDor.L.LC.getTable(entry.Key.ToString().Replace("class_", "")));
                 POGFileInitParameters(PTI);
 
                 // Dictionary.Add throws when the same table is added twice.

@@ -1,4 +1,4 @@
-using EvraDor.Synchronizator.Classes.SE;
+using static EvraDor.Synchronizator.Classes.SE;
 using OS_LandaTor_Dalteto.Synchronizator.Classes;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 #region Using Directives
 
-using EvraDor.Synchronizator.Classes.SE;
+using static EvraDor.Synchronizator.Classes.SE;
 using System.Collections.Generic;
 
 #endregion

@@ -1,6 +1,6 @@
 #region Using Directives
 
-using EvraDor.Synchronizator.Classes.SE;
+using static EvraDor.Synchronizator.Classes.SE;
 using Dna;
 using OS_LandaTor_Dalteto.Synchronizator.Classes;
 using System;

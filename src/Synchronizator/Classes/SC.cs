@@ -1,5 +1,4 @@
 using OS_LandaTor_Dalteto.G;
-using OS_LandaTor_Dalteto.OS;
 using OS_LandaTor_Dalteto.Synchronizator.Classes;
 using System;
 using System.IO;

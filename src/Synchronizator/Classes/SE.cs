@@ -67,7 +67,9 @@ namespace EvraDor.Synchronizator.Classes
             /// <summary>
             /// Values are positional, so appending here keeps earlier tables' numbers unchanged.
             /// </summary>
-            tmp
+            tmp,
+            sysinfo,
+            eis_activity
         }
 
         public enum TableType

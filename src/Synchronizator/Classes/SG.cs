@@ -103,7 +103,7 @@ namespace EvraDor.Synchronizator.Classes {
 				if (ValidateX(_pti, todo)) {
 					PogFiles.POGFileInitParameters(_pti);
 
-					if (_pti.SyncType == E.SyncType.SYNCHRONIZED && DB.SQLiteValidateTable(SE.ValidatorMode.SYNC, _pti) > 0) {
+					if (_pti.SyncType == SE.SyncType.Synced && DB.SQLiteValidateTable(SE.ValidatorMode.SYNC, _pti) > 0) {
 						DB.SyncStatus = SE.SyncStatusType.Corrupt;
 					}
 

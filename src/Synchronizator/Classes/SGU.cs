@@ -3,12 +3,10 @@ using System.Collections.ObjectModel;
 using System.Data;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using static OS_LandaTor_Dalteto.G.E;
-using static OS_LandaTor_Dalteto.G.SE;
 
 namespace EvraDor.Synchronizator.Classes {
 	public static class SGU {
-		public static string formatDateTimeFromBrarovel2Custom(String _datetime, String _NullDateTime, String _newNullDateTime, String _format) {
+		public static string formatDateTimeFromEvidio2Custom(String _datetime, String _NullDateTime, String _newNullDateTime, String _format) {
 			if (_datetime == _NullDateTime) {
 				_datetime = "";
 			}

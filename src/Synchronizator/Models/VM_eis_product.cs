@@ -140,9 +140,9 @@ namespace EvraDor.Synchronizator.Models
         {
             // Writes the bit in place on the existing array. This does not go through the
             // ProductFilterFlags setter, so no property change is raised from here.
-            if (ProductFilterFlags[FilterBits.inBasket] != SetState)
+            if (ProductFilterFlags[(int)FilterBits.B11_vkosiku] != SetState)
             {
-                ProductFilterFlags[FilterBits.inBasket] = SetState;
+                ProductFilterFlags[(int)FilterBits.B11_vkosiku] = SetState;
             }
         }
 

@@ -5,9 +5,8 @@ using System.Drawing;
 namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 {
     using EvraDor.DI;
-    using EvraDor.Synchronizator.Classes.SE;
-    using EvraDor.Synchronizator.Classes.SG;
-    using OS_LandaTor_Dalteto.Synchronizator.Classes.SE;
+    using static EvraDor.Synchronizator.Classes.SE;
+    using static EvraDor.Synchronizator.Classes.SG;
     using Color = System.Drawing.Color;
 
     public class Nastaveni

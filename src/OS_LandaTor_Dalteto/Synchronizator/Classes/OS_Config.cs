@@ -5,7 +5,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 {
     using EvraDor.DI;
     using EvraDor.L;
-    using EvraDor.Synchronizator.Classes.SG;
+    using static EvraDor.Synchronizator.Classes.SG;
 
     public class OS_Config
     {
