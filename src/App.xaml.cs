@@ -80,9 +80,9 @@ namespace EvraDor
                 DI.DI.VM_APP.GoToPage(ApplicationPage.Synchronize);
             }
 
-            // The page is selected on VM_APP before the window exists.
-            Application.Current.MainWindow = new MainWindow();
-            Application.Current.MainWindow.Show();
+            // The page is selected on VM_APP before the window exists; App_Startup shows it,
+            // minimised with "/StartMinimized".
+            App_Startup(this, e);
 
         }
         private async Task ApplicationSetupAsync(bool bdeletedatabase)
@@ -169,7 +169,7 @@ namespace EvraDor
                 DI.DI.VM_APP.App_Error = "Nelze validovat databázi FREE";
                 return ;
             }
-            OS_LandaTor_Dalteto.Synchronizator.Classes.DB.getIgnoreProxy(SE.DBType.PRIVATE_DATA);
+            OS_LandaTor_Dalteto.Synchronizator.mSync.setIgnoreProxy(OS_LandaTor_Dalteto.Synchronizator.Classes.DB.getIgnoreProxy(SE.DBType.PRIVATE_DATA));
         }
 
      

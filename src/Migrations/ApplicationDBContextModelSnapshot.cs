@@ -22,7 +22,7 @@ namespace EvraDor.Migrations
 
             // The entity is keyed by the CLR type name string, so renaming or moving the class
             // without a new migration leaves the snapshot out of step with the model.
-            modelBuilder.Entity("OS_EvraDor.Synchronizator.Models.eis_salesorder", b =>
+            modelBuilder.Entity("EvraDor.Synchronizator.Models.eis_salesorder", b =>
                 {
                     // LocalId is the local SQLite row key and is generated on insert; GlobalId is
                     // kept separately as a plain integer.

@@ -69,16 +69,15 @@ namespace EvraDor.ViewModels
 
             DI.DI.VM_APP.m.ReleaseMutex();
             ProcessStartInfo Info = new ProcessStartInfo();
-            // cmd waits about one second via choice and then starts the entry assembly again,
-            // giving this process time to be killed first.
-            Info.Arguments = "/C choice /C Y /N /D Y /T 1 & START \"\" \"" + Assembly.GetEntryAssembly().Location + "\"";
+            // cmd waits about one second via choice and then starts the program's executable
+            // again, giving this process time to be killed first.
+            Info.Arguments = "/C choice /C Y /N /D Y /T 1 & START \"\" \"" + Environment.ProcessPath + "\"";
             Info.WindowStyle = ProcessWindowStyle.Hidden;
             Info.CreateNoWindow = true;
             Info.FileName = "cmd.exe";
-            // On reset the whole cmd argument string is replaced, so cmd.exe receives only
-            // "-resetdatabases" and the delayed relaunch command is not run.
+            // On reset the relaunched program gets "-resetdatabases".
             if (bReset)
-                Info.Arguments = "-resetdatabases";
+                Info.Arguments += " -resetdatabases";
             Process.Start(Info);
             // The current process is killed right away; no shutdown handlers or finally blocks run
             // after this.

@@ -2,6 +2,9 @@ using Newtonsoft.Json;
 using System;
 using System.Threading.Tasks;
 
+// The local orders table keeps its text columns optional, as the migration creates them.
+#nullable disable
+
 
 namespace EvraDor.Synchronizator.Models
 {
