@@ -1225,12 +1225,12 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             switch (_mode)
             {
                 case ValidatorMode.DATA:
-                    primaryKey = pti.DBSyncPrimaryKeyName();
-                    primaryKeyType = pti.DBSyncPrimaryKeyDataTypeAndFormat();
-                    break;
-                case ValidatorMode.SYNC:
                     primaryKey = pti.DBISPrimaryKeyName();
                     primaryKeyType = pti.DBISPrimaryKeyDataTypeAndFormat();
+                    break;
+                case ValidatorMode.SYNC:
+                    primaryKey = pti.DBSyncPrimaryKeyName();
+                    primaryKeyType = pti.DBSyncPrimaryKeyDataTypeAndFormat();
                     break;
             }
             int changes = 0;

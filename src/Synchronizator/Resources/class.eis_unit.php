@@ -1,0 +1,20 @@
+<?php
+/*
+	This SQL query will create the table to store your object.
+
+	CREATE TABLE `eis_unit` (
+	`eis_unitid` int(11) NOT NULL auto_increment,
+	`evidioid` int(11) NOT NULL,
+	`extid` varchar(255) NOT NULL, PRIMARY KEY  (`eis_unitid`)) ENGINE=MyISAM;
+*/
+
+class eis_unit extends POG_Base
+{
+	public $pog_attribute_type = array(
+		"eis_unitId" => array('db_attributes' => array("NUMERIC", "INT")),
+		"evidioid" => array('db_attributes' => array("NUMERIC", "INT")),
+		"extid" => array('db_attributes' => array("TEXT", "VARCHAR", "255")),
+		);
+	public $pog_query;
+}
+?>
