@@ -217,7 +217,7 @@ namespace EvraDor.ViewModels {
 
 
         /// <summary>
-        /// Created per instance but only started and stopped from the full-text setter.
+        /// Started from the full-text setter; its tick stops it and filters, as on VM_APP_Sortiment.
         /// </summary>
         private System.Windows.Threading.DispatcherTimer FulltextTimer = new System.Windows.Threading.DispatcherTimer();
         public VM_APP_Order() : base()
@@ -226,6 +226,7 @@ namespace EvraDor.ViewModels {
             {
             }
 
+            FulltextTimer.Tick += (sender, e) => { FulltextTimer.Stop(); setFilter(); };
             GoToSortimentCommand = new OS_LandaTor_Dalteto.ViewModels.RelayCommand(async () => { await _GoToSortimentCommand(); });
             GoToOrdersAndSendCommand = new OS_LandaTor_Dalteto.ViewModels.RelayCommand(async () => { await _GoToOrdersAndSendCommand(); });
             GoToOrdersAndSaveCommand = new OS_LandaTor_Dalteto.ViewModels.RelayCommand(async () => { await _GoToOrdersAndSaveCommand(); });

@@ -550,6 +550,7 @@ namespace EvraDor.ViewModels
             await RunCommandAsync(() => GoToIsRunning, async () =>
             {
                 DI.DI.VM_APP.GoToPage(ApplicationPage.APP_Order, null);
+                DI.DI.VM_ORD.setFilter();
             });
         }
 

@@ -130,6 +130,7 @@ namespace EvraDor.Synchronizator.Models
                 this.isSelected = true;
                 EvraDor.DI.DI.VM_APP.SetActiveAndRecalc();
                 EvraDor.DI.DI.VM_APP.ReCalcOrder();
+                EvraDor.DI.DI.VM_ORD.setFilter();
             }
             System.Threading.Thread.Sleep(1);
         }
