@@ -103,6 +103,12 @@ namespace EvraDor.Synchronizator.Classes {
 					};
 					break;
 			}
+			// EVRADOR_SYNC_URL points the synchronisation at another server, such as the stand-in on this machine.
+			string sSyncUrl = Environment.GetEnvironmentVariable("EVRADOR_SYNC_URL");
+			if (!string.IsNullOrEmpty(sSyncUrl)) {
+				SG.Config.WebServerURL = sSyncUrl;
+			}
+
 			// Pokusíme se vytvořit složku pro data
 
 			try {
