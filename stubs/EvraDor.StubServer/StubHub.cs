@@ -41,6 +41,14 @@ namespace EvraDor.StubServer
             this.state = state;
         }
 
+        /// <summary>
+        /// A new connection is asked who it is; the client answers with CLI_2_HUB_ConnectAsClient.
+        /// </summary>
+        public override Task OnConnectedAsync()
+        {
+            return Clients.Caller.SendAsync("HUB_2_ALL_Identify");
+        }
+
         public Task CLI_2_HUB_ConnectAsClient(string appId)
         {
             return Groups.AddToGroupAsync(Context.ConnectionId, appId);
