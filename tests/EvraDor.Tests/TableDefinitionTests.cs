@@ -17,6 +17,12 @@ namespace EvraDor.Tests
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "evrador-tables-" + Guid.NewGuid().ToString("N"));
 
+        public TableDefinitionTests()
+        {
+            Directory.CreateDirectory(dir);
+            SG.Config = new OS_Config { InstallDirectory = dir, LockDatabases = false, Public = new OS_DBConfig("public.db"), Private = new OS_DBConfig("private.db"), Sync = new OS_DBConfig("sync.db") };
+        }
+
         public void Dispose()
         {
             try { Directory.Delete(dir, true); } catch (IOException) { }
@@ -47,8 +53,6 @@ namespace EvraDor.Tests
         [Fact]
         public void EveryDefinitionCreatesItsTablesAndASecondValidationChangesNothing()
         {
-            Directory.CreateDirectory(dir);
-            SG.Config = new OS_Config { InstallDirectory = dir, LockDatabases = false, Public = new OS_DBConfig("public.db"), Private = new OS_DBConfig("private.db"), Sync = new OS_DBConfig("sync.db") };
             Assert.True(DB.init());
 
             Assert.True(ValidateAll() > 0);
@@ -68,8 +72,6 @@ namespace EvraDor.Tests
         [Fact]
         public void ATableWhoseColumnChangedIsCreatedAgainWithItsOwnKey()
         {
-            Directory.CreateDirectory(dir);
-            SG.Config = new OS_Config { InstallDirectory = dir, LockDatabases = false, Public = new OS_DBConfig("public.db"), Private = new OS_DBConfig("private.db"), Sync = new OS_DBConfig("sync.db") };
             using (var cn = new System.Data.SQLite.SQLiteConnection(SG.Config.Private.getDBConnectionstring()))
             {
                 cn.Open();
