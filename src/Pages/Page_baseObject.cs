@@ -18,7 +18,8 @@ namespace EvraDor.Pages
             get { return mViewModel; }
             set
             {
-                if (mViewModel == value)
+                // No view model passed: the page keeps its own.
+                if (value == null || mViewModel == value)
                     return;
                 mViewModel = value;
                 DataContext = mViewModel;
