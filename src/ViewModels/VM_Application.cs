@@ -584,6 +584,9 @@ namespace EvraDor.ViewModels
             _newORd = null;
             if (ord.isSelected)
             {
+                // The page's choice, as SaveNeeded stores it
+                ord.Payment = OrderPayment;
+                ord.Delivery = OrderDelivery;
                 Int64 iCurrent = ord.LocalId;
                 Int64 iLast = 0;
                 //continual ID
@@ -639,7 +642,7 @@ namespace EvraDor.ViewModels
                 }
                 to.EXTID_Warehouse = DI.DI.VM_APP.Warehouse_Kod;
                 to.EXTID_DeliveryAddress = "";
-                to.Note = "moje note";
+                to.Note = OrderNote;
                 // Passing a TransportOrder makes GetOrderNoteJSON build the numbered Lines from
                 // the current product quantities. Those quantities must still reflect this cart
                 // when this line runs.
