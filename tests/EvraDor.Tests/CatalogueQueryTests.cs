@@ -53,7 +53,7 @@ namespace EvraDor.Tests
             Fill(APP_TABLES.eis_productstatus, "evidioid,extid,eis_productid,type",
                 new object[] { 1, "s1", 101, 10 }, new object[] { 2, "s2", 101, 230 }, new object[] { 3, "s3", 102, 110 }, new object[] { 4, "s4", 102, 999 });
             Fill(APP_TABLES.eis_pricelist, "evidioid,extid,eis_productid,pricemst,eis_warehouseid",
-                new object[] { 1, "pl1", 101, 90.50m, 1 }, new object[] { 2, "pl2", 102, 40m, 2 });
+                new object[] { 1, "pl1", 101, 90.50m, 1 }, new object[] { 2, "pl2", 102, 40m, 2 }, new object[] { 3, "pl3", 101, 80m, 2 });
             DB.AttachPublicToPrivate();
 
             DataTable products = DB.GetProducts(DBType.PRIVATE_DATA);
@@ -66,7 +66,7 @@ namespace EvraDor.Tests
                 ((string)a["itcnObjProd_Kod"], (string)a["itcnObjProd_Nazev"], (int)a["itcnObjProd_KsVKartonu"], decimal.Parse(a["itcnObjProd_DPC"].ToString()), a["ean"].ToString()));
             Assert.Equal((21, VatType.Base), (vat[(int)a["eis_vatcodeid"]].procentoDPH, vat[(int)a["eis_vatcodeid"]].VatType));
             Assert.Equal((12, VatType.Low), (vat[(int)products.Rows[1]["eis_vatcodeid"]].procentoDPH, vat[(int)products.Rows[1]["eis_vatcodeid"]].VatType));
-            Assert.Equal((90.50m, 0m), (prices[101].MyPrice, prices[101].ActionPrice));
+            Assert.Equal((90.50m, 80m), (prices[101].MyPrice, prices[101].ActionPrice));
             Assert.Equal((0m, 40m), (prices[102].MyPrice, prices[102].ActionPrice));
             Assert.Equal(new List<int> { 30 }, DB.get_eis_product_categories(DBType.PRIVATE_DATA)[101]);
             Assert.True(flags[101][0] && flags[101][10] && flags[102][5]);

@@ -10,6 +10,7 @@ using LandaTor_Dalteto.G;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
+using OS_LandaTor_Dalteto.Synchronizator;
 using OS_LandaTor_Dalteto.Synchronizator.Classes;
 using Xunit;
 using static EvraDor.Synchronizator.Classes.SE;
@@ -60,6 +61,21 @@ namespace EvraDor.Tests
                 var notADatabase = Assert.Throws<SqliteException>(() => new SqliteCommand("SELECT count(*) FROM LocalSalesOrders", plain).ExecuteScalar());
                 Assert.Equal(26, notADatabase.SqliteErrorCode); // SQLITE_NOTADB: the file is encrypted
             }
+        }
+
+        [Fact]
+        public void LocalOrderRowUpdatedInTheSqliteTableReadsBackItsPaymentAndDelivery()
+        {
+            SQLiteFunctions.SQLiteValidateTable(DBType.PRIVATE_DATA, SG.ExistujiciTabulky[APP_TABLES.eis_salesorderlocal], 2);
+            var order = new eis_salesorder { LocalId = 7, Status = SalesOrderStatus.Saved, Payment = SalesOrderPayment.Invoice, Delivery = SalesOrderDelivery.Landator };
+            DB.CreateLocalOrder(order, DBType.PRIVATE_DATA, false);
+            order.Payment = SalesOrderPayment.OnDelivery;
+            order.Delivery = SalesOrderDelivery.Spedice;
+
+            DB.UpdateLocalOrder0x(order, DBType.PRIVATE_DATA);
+
+            eis_salesorder read = DB.GetLocalOrders(DBType.PRIVATE_DATA).Single();
+            Assert.Equal((7, SalesOrderPayment.OnDelivery, SalesOrderDelivery.Spedice), (read.LocalId, read.Payment, read.Delivery));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Text;
 using EvraDor.Synchronizator.Classes;
 using OS_LandaTor_Dalteto.Synchronizator;
@@ -37,6 +38,22 @@ namespace EvraDor.Tests
             Assert.Equal("(10,2)", cols[3].ColumnDataFormat);
             Assert.Equal("eis_vatcodeid", pti.DATA.PrimaryKeyName());
             Assert.Equal(3, pti.DATA.ColumnNames["percent"]);
+        }
+
+        [Fact]
+        public void EveryResourceDefinitionIsRegisteredAsATable()
+        {
+            var names = new Dictionary<string, int>();
+            var status = new BGWorkerStatus();
+            int changed = 0;
+            var tables = new PogTables();
+            PogFiles.init();
+
+            PogFiles.Do(ref names, ref status, ref changed, ref tables);
+
+            Assert.Equal(39, tables.POGTables.Count);
+            Assert.Equal(39, names.Count);
+            Assert.Equal("eis_vatcode", tables.POGTables[SE.APP_TABLES.eis_vatcode].TableName);
         }
     }
 }

@@ -111,6 +111,49 @@ namespace EvraDor.Tests
             Assert.Contains("eis_eshop", msg);
         }
 
+        [Fact]
+        public void ServerRowsAreHashedCopiedFromAnOffsetAndDroppedByIdInMemory()
+        {
+            PogTableInfo t = SG.ExistujiciTabulky[SE.APP_TABLES.eis_vatcode];
+            string msg = "";
+            DBEvidio.getEvidioTableData(t, new Param(), ref msg);
+
+            PogTableInfo copy = t.DBEvidioGenerateEvidioCopyObject(1, 2);
+            t.DBEvidioMD5Actualize();
+            t.DBEvidioMD5Remove(new System.Collections.Generic.Dictionary<string, int> { { "2", 0 } });
+
+            Assert.Equal(new[] { "2", "3" }, copy.DBEvidioDataTable.Rows.Cast<DataRow>().Select(r => r["eis_vatcodeid"].ToString()));
+            Assert.Equal(3, t.DBEvidioDataTable.Rows.Count);
+            Assert.Equal(new[] { "1", "3" }, t.DBEvidioMD5.Keys.OrderBy(k => k));
+            Assert.Equal(Functions.DataRowToMD5(t.DBEvidioDataTable.Rows[0], t.DATA.ColumnNames), t.DBEvidioMD5["1"]);
+            Assert.Empty(t.DBISMD5);
+        }
+
+        [Fact]
+        public void DeletedSyncRowsWithTextKeysAreRemovedByEveryWritePath()
+        {
+            PogTableInfo t = SG.ExistujiciTabulky[SE.APP_TABLES.eis_vatcode];
+            t.Datatable_SYNC_Read();
+            foreach (string id in new[] { "a1", "a2", "a3", "a4" })
+            {
+                DataRow r = t.SYNC.DataTable.NewRow();
+                r["evidioid"] = id;
+                r["isid"] = id;
+                t.SYNC.DataTable.Rows.Add(r);
+            }
+            t.Datatable_SYNC_Write();
+            t.Datatable_SYNC_Read();
+
+            t.SYNC.DataTable.Select("evidioid = 'a1'")[0].Delete();
+            t.Datatable_SYNC_Write();
+            t.Datatable_SYNC_Read();
+            t.SYNC.DataTable.Select("evidioid = 'a2'")[0].Delete();
+            Assert.True(SQLiteFunctions.SQLiteWriteTableWithConnection(DB.DBSelector(SE.SYNC_DBTarget.PUBLIC), "", "eis_vatcode", 1, ref t, null));
+            Assert.True(SQLiteFunctions.SQLiteWriteTable(SE.ValidatorMode.SYNC, t, "('a3')"));
+
+            Assert.Equal("a4", DB.ReadTable(SE.SYNC_DBTarget.PUBLIC, "eis_vatcode").Rows.Cast<DataRow>().Single()["evidioid"]);
+        }
+
         private static DataRow Row(DataTable table, string evidioid)
         {
             return table.Select("evidioid = " + evidioid).Single();

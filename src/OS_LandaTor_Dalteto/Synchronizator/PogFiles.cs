@@ -75,7 +75,6 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                     // define the same table.
                     ErrorCodes.RaiseExeption(-16, "Nektery z Pog objektu obsahuji definici stejne tabulky! " + PTI.TableName);
                 }
-                throw new NotFiniteNumberException();
             }
 
 

@@ -223,7 +223,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
             Dictionary<string, int> tmpd = new Dictionary<string, int>();
             foreach (KeyValuePair<string, string> pair in DBEvidioMD5)
             {
-                if (!(_RemoveIds.ContainsKey(pair.Key)))
+                if (_RemoveIds.ContainsKey(pair.Key))
                 {
                     tmpd.Add(pair.Key, 0);
                 }
@@ -241,10 +241,9 @@ namespace OS_LandaTor_Dalteto.Synchronizator
             foreach (DataRow r in DBEvidioDataTable.Rows)
             {
                 String sID = r[DBEvidioPrimaryKeyName()].ToString();
-                ErrorCodes.RaiseExeption(-50, "MD5 JINAK");
                 String sMD5 = Functions.DataRowToMD5(r, DATA.ColumnNames);
-                if (!(DBISMD5.ContainsKey(sID)))
-                    DBISMD5.Add(sID, sMD5);
+                if (!(DBEvidioMD5.ContainsKey(sID)))
+                    DBEvidioMD5.Add(sID, sMD5);
                 else
                     ErrorCodes.RaiseExeption(-44, "ID v IS se opakuje - duplicitni ID");
             }
@@ -307,9 +306,10 @@ namespace OS_LandaTor_Dalteto.Synchronizator
             pogtablecopy.DBEvidioColumnNames = this.DBEvidioColumnNames;
             pogtablecopy.DBEvidioColumnNamesCamel = this.DBEvidioColumnNamesCamel;
             pogtablecopy.SYNC.ColumnNames = this.SYNC.ColumnNames;
-            for (int i = 0; i<this.DBEvidioDataTable.Rows.Count && i < count; i++)
+            pogtablecopy.DBEvidioDataTable = this.DBEvidioDataTable.Clone();
+            for (int i = from; i<this.DBEvidioDataTable.Rows.Count && i < from + count; i++)
             {
-                pogtablecopy.DBEvidioDataTable.Rows.Add(this.DBEvidioDataTable.Rows[i]);
+                pogtablecopy.DBEvidioDataTable.ImportRow(this.DBEvidioDataTable.Rows[i]);
             }
             return pogtablecopy;
         }
@@ -765,6 +765,8 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                             }
                             else
                             {
+                                if (!DBEvidioColumnNamesCamel.ContainsKey(lst[i].Name))
+                                    ErrorCodes.RaiseExeption(-25, "Neexistuje jmeno sloupce ve slovniku Camel Nnzvu " + lst[i].Name);
                                 actrow[DBEvidioColumnInfos[DBEvidioColumnNamesCamel[lst[i].Name]].ColumnName] = "";
                             }
                         }

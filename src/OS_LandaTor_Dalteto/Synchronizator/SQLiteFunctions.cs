@@ -51,11 +51,10 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 			try
 			{
 				SQLiteCommand cmd;
-				SQLiteDataReader reader;
 				cmd = DB.DBSelector(dbType).CreateCommand();
 				string sSql = "SELECT monthstamp FROM agb_osdatalocal";
 				cmd.CommandText = sSql;
-				reader = cmd.ExecuteReader();
+				using SQLiteDataReader reader = cmd.ExecuteReader();
 				if (!reader.Read())
 				{
 					return 0;
@@ -87,6 +86,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 		public static bool isDatabaseready(DBType dbType, string sUserExtId, string sCustomerExtId, ref string sError)
 		{
 			sError = "";
+			SQLiteDataReader reader = null;
 			try
 			{
 				SQLiteConnection cn = DB.DBSelector(dbType);
@@ -95,7 +95,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				// Matches only row 1 with dbstatus 1 and a dbdate earlier than today plus 15 days.
 				string sSql = "select dbstatus from agb_osdatalocal where agb_osdatalocalid = 1 and dbstatus = 1 and date( julianday(dbdate)) < date( julianday(date('now'))+15)";
 				cmd.CommandText = sSql;
-				SQLiteDataReader reader = cmd.ExecuteReader();
+				reader = cmd.ExecuteReader();
 
 				if (!reader.Read())
 				{
@@ -107,6 +107,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				sSql = "select extid from eis_user where extid = @extid";
 				cmd.CommandText = sSql;
 				cmd.Parameters.AddWithValue("@extid", sUserExtId);
+				reader.Close();
 				reader = cmd.ExecuteReader();
 
 				if (!reader.Read())
@@ -119,6 +120,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				sSql = "select extid from eis_customer where extid = @extid;";
 				cmd.CommandText = sSql;
 				cmd.Parameters.AddWithValue("@extid", sCustomerExtId);
+				reader.Close();
 				reader = cmd.ExecuteReader();
 
 				if (!reader.Read())
@@ -132,6 +134,10 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 			{
 				sError = "userExtID:" + sUserExtId + "-CustomerExtID:" + sCustomerExtId + "- Chyba 4: " + e.Message;
 				return false;
+			}
+			finally
+			{
+				reader?.Close();
 			}
 		}
 
@@ -539,7 +545,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				SQLiteConnection cn = DB.DBSelector(_mode, pti);
 				//co nemuzu provest v jedne transakci
 
-				string sSQLDelPart = "DELETE FROM '" + pti.TableName + "' WHERE  IN " + sIn;
+				string sSQLDelPart = "DELETE FROM '" + pti.TableName + "' WHERE `" + (_mode == ValidatorMode.DATA ? pti.DBISPrimaryKeyName() : pti.DBSyncPrimaryKeyName()) + "` IN " + sIn;
 
 				SQLiteSynchronous = (string)System.Configuration.ConfigurationSettings.AppSettings["SQLiteSynchronous"];
 
@@ -627,7 +633,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				StringBuilder sbUpdates = new StringBuilder();
 				StringBuilder sbDeletes = new StringBuilder();
 
-				// Deleted keys are concatenated into the IN list as raw text, not as parameters.
+				// Deleted keys go into the IN list as parameters @del0, @del1, ...
 				sbDeletes.Append("DELETE FROM `" + _pogtable.TableName + "` where `" + PrimaryColumnName + "` in (");
 
 				bool bFirstInDelete = true;
@@ -713,14 +719,14 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 						// The same key is listed only once in the IN list.
 						if (!duplicities.ContainsKey(sKeyToIntersect))
 						{
-							duplicities.Add(sKeyToIntersect, 0);
+							duplicities.Add(sKeyToIntersect, duplicities.Count);
 							if (!bFirstInDelete)
 							{
 								sbDeletes.Append(",");
 							}
 							bFirstInDelete = false;
 
-							sbDeletes.Append(sKeyToIntersect);
+							sbDeletes.Append(sKeyToIntersect == "null" ? "null" : "@del" + duplicities[sKeyToIntersect]);
 						}
 					}
 					//update POST
@@ -800,6 +806,11 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				if (sSQLDeletes.Length > 0)
 				{
 					cmd.CommandText = sSQLDeletes;
+					foreach (KeyValuePair<string, int> o in duplicities)
+					{
+						if (o.Key != "null")
+							cmd.Parameters.AddWithValue("@del" + o.Value, o.Key);
+					}
 					cmd.ExecuteNonQuery();
 					cmd = cn.CreateCommand();
 				}

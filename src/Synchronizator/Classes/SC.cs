@@ -81,6 +81,8 @@ namespace EvraDor.Synchronizator.Classes {
 						WebServerURL = "http://devel.sync-host.example/external/xmlpogsync/",
 						WebServerActivityURL = "http://app.sync-host.example/activity",
 						Public = new OS_DBConfig(csTESTPrefix + csPublicDBName),
+						Private = new OS_DBConfig(csTESTPrefix + csPrivateDBName),
+						Sync = new OS_DBConfig(csTESTPrefix + csSyncDBName),
 						Private_Individual = new OS_DBConfig(csTESTPrefix + csPrivateDBName, true),
 						Local_Individual = new OS_DBConfig(csTESTPrefix + csLocalDBName, true),
 						Sync_Individual = new OS_DBConfig(csTESTPrefix + csSyncDBName, true),

@@ -49,6 +49,7 @@ namespace EvraDor.Synchronizator.Classes {
 			MyResourceClass = new ResourceManager(typeof(RES));
 			resourceSet = MyResourceClass.GetResourceSet(CultureInfo.CurrentUICulture, true, true);
 			ExistujiciTabulky = new Dictionary<SE.APP_TABLES, PogTableInfo>();
+			_tableCount = 0;
 
 			try {
 				Validate(_exec);

@@ -30,12 +30,12 @@ namespace EvraDor.Synchronizator.Classes {
 		}
 
 		public static string TimeSpanToString(TimeSpan ts) {
-			if (ts.Minutes > 3) {
-				return (ts.Minutes.ToString() + "+ minut");
-			} else if (ts.Seconds > 10) {
-				return ts.Seconds.ToString() + " sekund";
+			if (ts.TotalMinutes > 3) {
+				return (((int)ts.TotalMinutes).ToString() + "+ minut");
+			} else if (ts.TotalSeconds > 10) {
+				return ((int)ts.TotalSeconds).ToString() + " sekund";
 			} else {
-				return ts.Milliseconds.ToString() + " ms";
+				return ((int)ts.TotalMilliseconds).ToString() + " ms";
 			}
 		}
 

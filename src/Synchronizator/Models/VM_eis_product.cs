@@ -436,12 +436,14 @@ namespace EvraDor.Synchronizator.Models
                     {
                         // A new DispatcherTimer binds to the dispatcher of the calling thread, so
                         // this setter is expected to run on the UI thread, and Tick runs there
-                        // too. The timer is stopped and dropped only in the zero-to-positive
-                        // branch above. As long as OrderQty never goes negative, every drop to
-                        // zero follows a rise from zero, so at most one timer is held.
+                        // too. The timer stops itself after its first tick, or is stopped and
+                        // dropped in the zero-to-positive branch above. As long as OrderQty never
+                        // goes negative, every drop to zero follows a rise from zero, so at most
+                        // one timer is held.
                         basketRemoveTimer = new DispatcherTimer();
                         basketRemoveTimer.Interval = new TimeSpan(0, 0, 0, 0, 30000);
                             basketRemoveTimer.Tick += (sender, e) => {
+                                ((DispatcherTimer)sender).Stop();
                                 // Tick looks the product up by eis_productid in AllProducts
                                 // instead of using this instance, so the flag is cleared on
                                 // whichever object the list holds for that id. FirstOrDefault

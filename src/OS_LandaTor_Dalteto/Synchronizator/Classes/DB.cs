@@ -696,8 +696,8 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 C_eis_salesorder_EXTID_Warehouse, " = ", edbs(_order.ExtId_Warehouse), ", ",
                 C_eis_salesorder_EXTID_Delivery, " = ", edbs(_order.ExtId_Delivery), ", ",
                 C_eis_salesorder_EXTID_Payment, " = ", edbs(_order.ExtId_Payment), ", ",
-                C_eis_salesorder_ID_Payment, " = ", edbs(_order.Payment.ToString()), ", ",
-                C_eis_salesorder_ID_Delivery, " = ", edbs(_order.Delivery.ToString()), ", ",
+                C_eis_salesorder_ID_Payment, " = ", edbs(((int)_order.Payment).ToString()), ", ",
+                C_eis_salesorder_ID_Delivery, " = ", edbs(((int)_order.Delivery).ToString()), ", ",
                 C_eis_salesorder_DateCreated, " = ", edbs(_order.DateCreated.ToString()),
                 " WHERE ", C_eis_salesorder_ID, " = ", _order.LocalId.ToString());
             return true;
@@ -824,17 +824,17 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                         {
                             key = "null";
                         }
-                        // Each key goes into the IN list only once, even if several deleted rows
-                        // carry it.
+                        // Each key goes into the IN list only once, as the parameter @del<n>, even
+                        // if several deleted rows carry it.
                         if (!deletedKeys.ContainsKey(key))
                         {
-                            deletedKeys.Add(key, 0);
+                            deletedKeys.Add(key, deletedKeys.Count);
                             if (!noDeletes)
                             {
                                 deletes.Append(",");
                             }
                             noDeletes = false;
-                            deletes.Append(key);
+                            deletes.Append(key == "null" ? "null" : "@del" + deletedKeys[key]);
                         }
                     }
                     else if (row.RowState == DataRowState.Modified)
@@ -894,6 +894,11 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 if (deleteSql.Length > 0)
                 {
                     cmd.CommandText = deleteSql;
+                    foreach (KeyValuePair<string, int> deletedKey in deletedKeys)
+                    {
+                        if (deletedKey.Key != "null")
+                            cmd.Parameters.AddWithValue("@del" + deletedKey.Value, deletedKey.Key);
+                    }
                     cmd.ExecuteNonQuery();
                     cmd = cn.CreateCommand();
                 }
@@ -1345,6 +1350,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             try
             {
                 dbConSyncINDIVIDUAL.Close();
+                dbConData_INDIVIDUAL.Close();
                 return true;
             }
             catch
@@ -1735,9 +1741,15 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 
                 VM_ParametrValueList_Item tmpMonth = new VM_ParametrValueList_Item
                 {
-                    FilterFit = pouzitiFirstIndex,
+                    FilterFit = pouzitiFirstIndex + i,
                     Name = aList.ElementAt(i).Value
                 };
+                EvraDor.DI.DI.VM_APP.Parametr_Pouziti.keysToInfo.Add(aList.ElementAt(i).Key, new ParameterKeyInfo
+                {
+                    FilterFit = pouzitiFirstIndex + i,
+                    order = pouzitiFirstIndex + i,
+                    Name = aList.ElementAt(i).Value
+                });
                 tmpRow.Items.Add(tmpMonth);
                 index3++;
 
@@ -1955,9 +1967,9 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 
         #endregion
         /// <summary>
-        /// Expects at most one pricelist row per product; a second row for the same product throws.
-        /// Warehouse 1 sets MyPrice and warehouse 2 sets ActionPrice. Rows for other warehouses
-        /// still create an entry with default prices.
+        /// One entry per product, filled by all its pricelist rows: warehouse 1 sets MyPrice and
+        /// warehouse 2 sets ActionPrice. Rows for other warehouses still create an entry with
+        /// default prices.
         /// </summary>
         public static Dictionary<int, ProductPrices> GetProductPrices(DBType dbType)
         {
@@ -1972,7 +1984,6 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 {
                     ret.Add(prodID, new ProductPrices());
                 }
-                else { throw new NotImplementedException(); }
                 switch (whID)
                 {
                     case 1:
@@ -3819,11 +3830,11 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                     T_eis_contact,
                     " ON ",
                     T_eis_user, ".", dbcnUser_IdCont, "=", T_eis_contact, ".", dbcnKont_IdCont,
-                    " INNER JOIN ",
+                    " LEFT JOIN ",
                     "agb_vrndealer", " D1" ,
                     " ON ",
                     T_eis_customer, ".", dbcnOdb_ExtIdCust, "=", "D1", ".", "customerextid",
-                    " INNER JOIN ",
+                    " LEFT JOIN ",
                     "agb_vrndealer", " D2",
                     " ON ",
                     T_eis_customer, ".", "company", "=", "D2", ".", "customerextid",
