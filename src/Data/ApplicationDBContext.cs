@@ -29,9 +29,9 @@ namespace EvraDor.Data
             var connectionBob = new SqliteConnectionStringBuilder(connstring) { Password = dbPass };
             var connection = new SqliteConnection(connectionBob + "");
             // The connection is opened here, so EF Core receives it already open and does not open
-            // it for each operation.
+            // it for each operation; the context owns it and disposes it with itself.
             connection.Open();
-            optionsBuilder.UseSqlite(connection);                   
+            optionsBuilder.UseSqlite(connection, true);                   
             base.OnConfiguring(optionsBuilder);
         }
     }

@@ -63,6 +63,19 @@ namespace EvraDor.Tests
         }
 
         [Fact]
+        public void DisposingTheLocalContextClosesItsConnection()
+        {
+            System.Data.Common.DbConnection connection;
+            using (var db = new ApplicationDBContext())
+            {
+                db.Database.Migrate();
+                connection = db.Database.GetDbConnection();
+            }
+
+            Assert.Equal(System.Data.ConnectionState.Closed, connection.State);
+        }
+
+        [Fact]
         public void SynchronisedOrdersAreListedNewestFirstWithTheirStates()
         {
             Fill(APP_TABLES.eis_salesorder, "evidioid,extid,vouchernr,datecreated,totalamountmst,totalamountvatmst,status,cus_name,cus_ico,cus_city",
