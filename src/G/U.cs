@@ -104,12 +104,8 @@ namespace EvraDor.G
             PrivateFontCollection pfc = new PrivateFontCollection();
             pfc.AddMemoryFont(pData, ba.Length);
             // The collection is kept in a static list so the font stays alive for the whole
-            // process.
+            // process. It reads the font from pData, so that buffer stays allocated as long.
             MemoryFonts.Add(pfc);
-
-            // The buffer is freed right after AddMemoryFont, so the collection must not depend on
-            // that memory staying valid.
-            Marshal.FreeCoTaskMem(pData);
         }
 
         /// <summary>
