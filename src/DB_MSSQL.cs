@@ -86,8 +86,10 @@ namespace EvraDor
 
             ObservableCollection<OSApp_Account> ListOSAccounts = new ObservableCollection<OSApp_Account>();
 
-            // Needs a non-null table. Every column read below must be non-null too, since casting
-            // DBNull to string throws InvalidCastException.
+            // A failed read gives a null table and so an empty list. Every column read below must be
+            // non-null, since casting DBNull to string throws InvalidCastException.
+            if (TableOSAccounts == null)
+                return ListOSAccounts;
             foreach (DataRow row in TableOSAccounts.Rows)
             {
                 OSApp_Account _OneAccouunt = new OSApp_Account

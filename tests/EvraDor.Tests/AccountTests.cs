@@ -1,0 +1,13 @@
+using Xunit;
+
+namespace EvraDor.Tests
+{
+    public class AccountTests
+    {
+        [Fact]
+        public void AccountsReadWithoutAnOpenConnectionAreAnEmptyList()
+        {
+            Assert.Empty(DB_MSSQL.getOSAccounts());
+        }
+    }
+}
