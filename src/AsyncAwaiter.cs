@@ -21,7 +21,7 @@ namespace EvraDor
         /// Entries are never removed. maxAccessCount only counts on the first call for a key; later
         /// calls reuse the existing semaphore whatever count they pass.
         /// </summary>
-        private static Dictionary<string, SemaphoreSlim> Semaphores = new Dictionary<string, SemaphoreSlim>();
+        private static ConcurrentDictionary<string, SemaphoreSlim> Semaphores = new ConcurrentDictionary<string, SemaphoreSlim>();
         public static async Task<T> AwaitResultAsync<T>(string key,
             Func<Task<T>> task, int maxAccessCount = 1)
         {
@@ -29,7 +29,7 @@ namespace EvraDor
             try
             {
                 if (Semaphores.ContainsKey(key) == false)
-                    Semaphores.Add(key, new SemaphoreSlim(maxAccessCount, maxAccessCount));
+                    Semaphores.TryAdd(key, new SemaphoreSlim(maxAccessCount, maxAccessCount));
             }
             finally
             {
@@ -68,7 +68,7 @@ namespace EvraDor
             try
             {
                 if (Semaphores.ContainsKey(key) == false)
-                    Semaphores.Add(key, new SemaphoreSlim(maxAccessCount, maxAccessCount));
+                    Semaphores.TryAdd(key, new SemaphoreSlim(maxAccessCount, maxAccessCount));
             }
             finally
             {
