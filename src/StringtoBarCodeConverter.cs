@@ -50,6 +50,7 @@ namespace EvraDor
                 PngBitmapEncoder encoder = new PngBitmapEncoder();
                 encoder.Frames.Add(BitmapFrame.Create(wbm));
                 encoder.Save(stream);
+                stream.Position = 0;
                 bmImage.BeginInit();
                 // OnLoad reads the whole stream during EndInit, so the stream can be disposed when
                 // the using block ends.
