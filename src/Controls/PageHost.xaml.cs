@@ -97,7 +97,7 @@ namespace EvraDor.Controls
                 (oldPage as Page_base).ShouldAnimateOut = true;
                 // Wait for the animation to finish before clearing out the old page and changing
                 Task.Delay((int)((oldPage as Page_base).SlideSeconds * 1000))
-                    .ContinueWith(t => Application.Current.Dispatcher.Invoke(() => oldPageFrame.Content = null));
+                    .ContinueWith(t => Application.Current.Dispatcher.Invoke(() => { if (oldPageFrame.Content == oldPage) oldPageFrame.Content = null; }));
             }
             // Built with the view model read above, so the caller's CurrentPageViewModel reaches
             // the new page.
