@@ -123,8 +123,8 @@ namespace OS_LandaTor_Dalteto.G
         }
 
         /// <summary>
-        /// Sentence and word counts are drawn once and reused for every paragraph. Next(max - min)
-        /// + min + 1 yields min+1 to max. Example: min 2 and max 5 give 3 to 5.
+        /// Sentence and word counts are drawn once and reused for every paragraph. Next(max - min
+        /// + 1) + min yields min to max. Example: min 2 and max 5 give 2 to 5.
         /// </summary>
         public static string LoremIpsum(int minWords, int maxWords, int minSentences,int maxSentences, int numParagraphs)
         {
@@ -132,9 +132,9 @@ namespace OS_LandaTor_Dalteto.G
             var words = new[] { "lorem", "ipsum", "dolor", "sit", "amet", "consectetuer", "adipiscing", "elit", "sed", "diam", "nonummy", "nibh", "euismod", "tincidunt", "ut", "laoreet", "dolore", "magna", "aliquam", "erat" };
 
             var rand = new Random();
-            int numSentences = rand.Next(maxSentences - minSentences)
-                + minSentences + 1;
-            int numWords = rand.Next(maxWords - minWords) + minWords + 1;
+            int numSentences = rand.Next(maxSentences - minSentences + 1)
+                + minSentences;
+            int numWords = rand.Next(maxWords - minWords + 1) + minWords;
 
             StringBuilder result = new StringBuilder();
 
