@@ -85,7 +85,7 @@ namespace EvraDor.ViewModels
 
         public async Task SynchronizeAsync()
         {
-            await Task.Run(() => SynchronizeAsync());
+            await Task.Run(() => ExecuceSynchronizeAsync());
         }
 
         /// <summary>
