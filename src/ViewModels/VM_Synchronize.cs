@@ -161,6 +161,7 @@ namespace EvraDor.ViewModels
                     else
                     {
                         DB.SetDBCorupted(SE.DBType.PRIVATE_DATA);
+                        bool bSynced = false;
                         try
                         {
                             if (DI.DI.VM_APP.isLandatorUser)
@@ -177,8 +178,7 @@ namespace EvraDor.ViewModels
                                 if (!SG.init(ValidateExecute.ROAMING_DB))
                                 {
                                     DI.DI.VM_APP.App_Error = "Nelze validovat databázi FREE";
-                                    // Returns with the database still flagged corrupted, though
-                                    // the finally block below still marks it OK.
+                                    // Returns with the database still flagged corrupted.
                                     return;
                                 }
 
@@ -190,6 +190,7 @@ namespace EvraDor.ViewModels
                             }
 
                             DB.AttachPublicToPrivate();
+                            bSynced = true;
                         }
                         catch
                         {
@@ -200,9 +201,9 @@ namespace EvraDor.ViewModels
                         }
                         finally
                         {
-                            // Runs even on failure, so the database is marked OK whether or not
-                            // the sync completed.
-                            DB.SetDBOk(SE.DBType.PRIVATE_DATA);
+                            // The database is marked OK only when the sync completed.
+                            if (bSynced)
+                                DB.SetDBOk(SE.DBType.PRIVATE_DATA);
                         }
                         if (DI.DI.VM_APP.isLandatorUser)
                         {
