@@ -192,12 +192,14 @@ namespace EvraDor.ViewModels
                             DB.AttachPublicToPrivate();
                             bSynced = true;
                         }
-                        catch
+                        catch (Exception exc)
                         {
+                            DI.DI.VM_APP.App_Error = exc.Message;
                             await Application.Current.Dispatcher.Invoke(async () =>
                             {
                                 DI.DI.VM_APP.GoToPage(ApplicationPage.Error, null);
                             });
+                            return;
                         }
                         finally
                         {
