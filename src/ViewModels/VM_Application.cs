@@ -1540,7 +1540,7 @@ namespace EvraDor.ViewModels
         /// <summary>
         /// Loads the five slot rows, creating any missing slot as an empty draft, and then loads
         /// every finished order, that is, every row with LocalId &gt; 5. Any exception is
-        /// swallowed, which leaves the slots null.
+        /// thrown on with its message, so POST_Init_APP never meets null slots.
         /// </summary>
         public void ReFill()
         {
@@ -1577,9 +1577,9 @@ namespace EvraDor.ViewModels
                 }
             
             }
-            catch(Exception)
+            catch(Exception e)
             {
-                //jde o první start 
+                throw new Exception("Nejde načíst objednávky z DB - " + e.Message, e);
             }
         }
 
