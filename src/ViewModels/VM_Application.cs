@@ -468,10 +468,9 @@ namespace EvraDor.ViewModels
         {
             Boolean bRecalled = false;
             // Picks one order per tick among Saved and AwaitingSendResponse. Ordering by
-            // lastSendTry descending puts the most recently tried order first, and the stamp below
-            // is set before sending, so the same order stays at the head on every tick while it
-            // keeps one of these two statuses.
-            var ords = LocalOrders.Where(o => o.Status == SalesOrderStatus.AwaitingSendResponse || o.Status == SalesOrderStatus.Saved).OrderByDescending(o=>o.lastSendTry).ToList();
+            // lastSendTry ascending puts the least recently tried order first, and the stamp below
+            // is set before sending, so the pending orders take turns, one per tick.
+            var ords = LocalOrders.Where(o => o.Status == SalesOrderStatus.AwaitingSendResponse || o.Status == SalesOrderStatus.Saved).OrderBy(o=>o.lastSendTry).ToList();
             if (ords.Count>0)
             {
                 // True means at least one order was pending on this call. The timer stops only
