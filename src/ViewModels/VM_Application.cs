@@ -521,7 +521,8 @@ namespace EvraDor.ViewModels
 
         /// <summary>
         /// Only the first selected slot, in order 01..05, is finished. SetActiveAndRecalc then
-        /// loads the now empty draft into the product quantities.
+        /// loads the now empty draft into the product quantities, and ReCalcOrder reruns the
+        /// totals.
         /// </summary>
         public void SaveSelectedAsNewAndCleanUp()
         {
@@ -531,30 +532,35 @@ namespace EvraDor.ViewModels
             {
                 Order01 = _newORd;
                 SetActiveAndRecalc();
+                ReCalcOrder();
                 return;
             }
             if (SaveSelected(Order02, out _newORd))
             {
                 Order02 = _newORd;
                 SetActiveAndRecalc();
+                ReCalcOrder();
                 return;
             }
             if (SaveSelected(Order03, out _newORd))
             {
                 Order03 = _newORd;
                 SetActiveAndRecalc();
+                ReCalcOrder();
                 return;
             }
             if (SaveSelected(Order04, out _newORd))
             {
                 Order04 = _newORd;
                 SetActiveAndRecalc();
+                ReCalcOrder();
                 return;
             }
             if (SaveSelected(Order05, out _newORd))
             {
                 Order05 = _newORd;
                 SetActiveAndRecalc();
+                ReCalcOrder();
                 return;
             }
         }
