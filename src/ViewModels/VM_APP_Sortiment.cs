@@ -975,8 +975,8 @@ namespace EvraDor.ViewModels
 
         protected override Task _Search_Reset()
         {
-            // Unlike _Search_Execute, there is no null check here.
-            OC_ProductsView.Filter = null;
+            if (!Equals(OC_ProductsView, null))
+                OC_ProductsView.Filter = null;
 
             return Task.CompletedTask;
         }
