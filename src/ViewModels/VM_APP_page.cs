@@ -313,9 +313,8 @@ namespace EvraDor.ViewModels
 
         protected override Task _Search_Reset()
         {
-            // Unlike _Search_Execute, this has no null check, so it throws if the view has not
-            // been created yet.
-            OC_ProductsView.Filter = null;
+            if (OC_ProductsView != null)
+                OC_ProductsView.Filter = null;
             return Task.CompletedTask; 
         }
     }
