@@ -166,10 +166,14 @@ namespace EvraDor.ViewModels
 									}
 								case CategoryLevel.L2:
 									{
-										if (_oldbase.Parent.id == Parent.id)
+										_oldbase.IsSelected = false;
+										_oldbase.IsExpanded = false;
+										// The old item's parent stays open only when it is this
+										// item's parent too.
+										if (_oldbase.Parent.id != Parent.id)
 										{
-											_oldbase.IsSelected = false;
-											_oldbase.IsExpanded = false;
+											_oldbase.Parent.IsSelected = false;
+											_oldbase.Parent.IsExpanded = false;
 										}
 
 										break;
