@@ -180,7 +180,18 @@ namespace EvraDor.ViewModels
 									}
 								case CategoryLevel.L3:
 									{
-
+										// The old item stays open when it is this item's parent, and
+										// its parent when it is this item's top-level category.
+										if (_oldbase.id != Parent.id)
+										{
+											_oldbase.IsSelected = false;
+											_oldbase.IsExpanded = false;
+											if (_oldbase.Parent.id != Parent.Parent.id)
+											{
+												_oldbase.Parent.IsSelected = false;
+												_oldbase.Parent.IsExpanded = false;
+											}
+										}
 
 										break;
 									}
