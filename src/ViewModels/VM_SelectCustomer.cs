@@ -125,7 +125,7 @@ namespace EvraDor.ViewModels
                 {
 
                     // Direct casts fail on DBNull or a mismatched column type; any failure leaves
-                    // OC_Accounts unchanged because the catch swallows it.
+                    // OC_Accounts unchanged, and the catch shows its message.
                     OSApp_Account acc = new OSApp_Account
                     {
                         EXTID_eis_customer = (string)v["itcnOdb_ExtIdCust"],
@@ -142,6 +142,7 @@ namespace EvraDor.ViewModels
             }
             catch (Exception ex)
             {
+                DI.DI.UI.ShowMessage(new MessageBoxDialogViewModel { Message = ex.Message });
             }
         }
         private ICollectionView oc_AccountsView;
