@@ -160,10 +160,11 @@ namespace EvraDor.ViewModels
 
         /// <summary>
         /// A non-null Fulltext filters by customer name or user name, ignoring case; null clears
-        /// the filter.
+        /// the filter. Nothing happens while the view is null because the load failed.
         /// </summary>
         protected override Task _Search_Execute()
         {
+            if (object.Equals(OC_AccountsView, null)) return Task.CompletedTask;
             if (!object.Equals(Fulltext, null))
             {
                 OC_AccountsView.Filter = item =>
@@ -181,6 +182,7 @@ namespace EvraDor.ViewModels
 
         protected override Task _Search_Reset()
         {
+            if (object.Equals(OC_AccountsView, null)) return Task.CompletedTask;
             OC_AccountsView.Filter = null;
             return Task.CompletedTask;
         }
