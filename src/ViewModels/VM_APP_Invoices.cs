@@ -39,15 +39,16 @@ namespace EvraDor.ViewModels
 
         public void FillInvoices()
         {
-            // Any exception while reading is swallowed, and Invoices then stays at its previous
+            // Any exception while reading is shown, and Invoices then stays at its previous
             // value, which is null on first load.
             try
             {
                 ObservableCollection<eis_salesinvoice> _tempinoices = OS_LandaTor_Dalteto.Synchronizator.Classes.DB.getSalesInvoices(EvraDor.Synchronizator.Classes.SE.DBType.PRIVATE_DATA);
                 this.Invoices = new System.Windows.Data.ListCollectionView(_tempinoices);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                DI.DI.UI.ShowMessage(new MessageBoxDialogViewModel { Message = ex.Message });
             }
         }
     }
