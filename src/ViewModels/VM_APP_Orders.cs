@@ -37,7 +37,7 @@ namespace EvraDor.ViewModels {
 
         public void FillOrders()
         {
-            // Any failure leaves Orders as it was, which is null on the first fill.
+            // Any failure is shown and leaves Orders as it was, which is null on the first fill.
             try
             {
                 // Local orders are appended after the server ones, so they always sort last in the
@@ -53,8 +53,9 @@ namespace EvraDor.ViewModels {
                 // bindings pick it up.
                 Orders = new ListCollectionView(serverOrders);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                DI.DI.UI.ShowMessage(new MessageBoxDialogViewModel { Message = ex.Message });
             }
 
         }
