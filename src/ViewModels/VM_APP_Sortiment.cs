@@ -844,12 +844,13 @@ namespace EvraDor.ViewModels
             IDToCategory = new Dictionary<int, List<int>>();
             try
             {
-                // Any database error is swallowed, leaving Categories unchanged and IDToCategory
+                // Any database error is shown, leaving Categories unchanged and IDToCategory
                 // empty; IDtoBit is then whatever the failed call left in it.
                 Categories = DB.getCategoriesOBJ(DBType.PRIVATE_DATA, out IDtoBit, out IDToCategory);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                DI.DI.UI.ShowMessage(new MessageBoxDialogViewModel { Message = ex.Message });
             }
         }
 
