@@ -122,6 +122,7 @@ namespace EvraDor.ViewModels
                             else
                             {
                                 DI.DI.VM_APP.App_Error = "Nelze validovat databázi FREE";
+                                OS_LandaTor_Dalteto.Synchronizator.Classes.DB.disconnectAdminDBs();
                             }
                         }
                         else
