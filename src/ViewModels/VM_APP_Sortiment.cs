@@ -844,12 +844,13 @@ namespace EvraDor.ViewModels
             IDToCategory = new Dictionary<int, List<int>>();
             try
             {
-                // Any database error is swallowed, leaving Categories unchanged and IDToCategory
+                // Any database error is shown, leaving Categories unchanged and IDToCategory
                 // empty; IDtoBit is then whatever the failed call left in it.
                 Categories = DB.getCategoriesOBJ(DBType.PRIVATE_DATA, out IDtoBit, out IDToCategory);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                DI.DI.UI.ShowMessage(new MessageBoxDialogViewModel { Message = ex.Message });
             }
         }
 
@@ -975,8 +976,8 @@ namespace EvraDor.ViewModels
 
         protected override Task _Search_Reset()
         {
-            // Unlike _Search_Execute, there is no null check here.
-            OC_ProductsView.Filter = null;
+            if (!Equals(OC_ProductsView, null))
+                OC_ProductsView.Filter = null;
 
             return Task.CompletedTask;
         }

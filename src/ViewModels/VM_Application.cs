@@ -468,10 +468,9 @@ namespace EvraDor.ViewModels
         {
             Boolean bRecalled = false;
             // Picks one order per tick among Saved and AwaitingSendResponse. Ordering by
-            // lastSendTry descending puts the most recently tried order first, and the stamp below
-            // is set before sending, so the same order stays at the head on every tick while it
-            // keeps one of these two statuses.
-            var ords = LocalOrders.Where(o => o.Status == SalesOrderStatus.AwaitingSendResponse || o.Status == SalesOrderStatus.Saved).OrderByDescending(o=>o.lastSendTry).ToList();
+            // lastSendTry ascending puts the least recently tried order first, and the stamp below
+            // is set before sending, so the pending orders take turns, one per tick.
+            var ords = LocalOrders.Where(o => o.Status == SalesOrderStatus.AwaitingSendResponse || o.Status == SalesOrderStatus.Saved).OrderBy(o=>o.lastSendTry).ToList();
             if (ords.Count>0)
             {
                 // True means at least one order was pending on this call. The timer stops only
@@ -522,7 +521,8 @@ namespace EvraDor.ViewModels
 
         /// <summary>
         /// Only the first selected slot, in order 01..05, is finished. SetActiveAndRecalc then
-        /// loads the now empty draft into the product quantities.
+        /// loads the now empty draft into the product quantities, and ReCalcOrder reruns the
+        /// totals.
         /// </summary>
         public void SaveSelectedAsNewAndCleanUp()
         {
@@ -532,30 +532,35 @@ namespace EvraDor.ViewModels
             {
                 Order01 = _newORd;
                 SetActiveAndRecalc();
+                ReCalcOrder();
                 return;
             }
             if (SaveSelected(Order02, out _newORd))
             {
                 Order02 = _newORd;
                 SetActiveAndRecalc();
+                ReCalcOrder();
                 return;
             }
             if (SaveSelected(Order03, out _newORd))
             {
                 Order03 = _newORd;
                 SetActiveAndRecalc();
+                ReCalcOrder();
                 return;
             }
             if (SaveSelected(Order04, out _newORd))
             {
                 Order04 = _newORd;
                 SetActiveAndRecalc();
+                ReCalcOrder();
                 return;
             }
             if (SaveSelected(Order05, out _newORd))
             {
                 Order05 = _newORd;
                 SetActiveAndRecalc();
+                ReCalcOrder();
                 return;
             }
         }
@@ -1540,7 +1545,7 @@ namespace EvraDor.ViewModels
         /// <summary>
         /// Loads the five slot rows, creating any missing slot as an empty draft, and then loads
         /// every finished order, that is, every row with LocalId &gt; 5. Any exception is
-        /// swallowed, which leaves the slots null.
+        /// thrown on with its message, so POST_Init_APP never meets null slots.
         /// </summary>
         public void ReFill()
         {
@@ -1577,9 +1582,9 @@ namespace EvraDor.ViewModels
                 }
             
             }
-            catch(Exception)
+            catch(Exception e)
             {
-                //jde o první start 
+                throw new Exception("Nejde načíst objednávky z DB - " + e.Message, e);
             }
         }
 

@@ -125,7 +125,7 @@ namespace EvraDor.ViewModels
                 {
 
                     // Direct casts fail on DBNull or a mismatched column type; any failure leaves
-                    // OC_Accounts unchanged because the catch swallows it.
+                    // OC_Accounts unchanged, and the catch shows its message.
                     OSApp_Account acc = new OSApp_Account
                     {
                         EXTID_eis_customer = (string)v["itcnOdb_ExtIdCust"],
@@ -142,6 +142,7 @@ namespace EvraDor.ViewModels
             }
             catch (Exception ex)
             {
+                DI.DI.UI.ShowMessage(new MessageBoxDialogViewModel { Message = ex.Message });
             }
         }
         private ICollectionView oc_AccountsView;
@@ -159,10 +160,11 @@ namespace EvraDor.ViewModels
 
         /// <summary>
         /// A non-null Fulltext filters by customer name or user name, ignoring case; null clears
-        /// the filter.
+        /// the filter. Nothing happens while the view is null because the load failed.
         /// </summary>
         protected override Task _Search_Execute()
         {
+            if (object.Equals(OC_AccountsView, null)) return Task.CompletedTask;
             if (!object.Equals(Fulltext, null))
             {
                 OC_AccountsView.Filter = item =>
@@ -180,6 +182,7 @@ namespace EvraDor.ViewModels
 
         protected override Task _Search_Reset()
         {
+            if (object.Equals(OC_AccountsView, null)) return Task.CompletedTask;
             OC_AccountsView.Filter = null;
             return Task.CompletedTask;
         }

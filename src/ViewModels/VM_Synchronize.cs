@@ -85,7 +85,7 @@ namespace EvraDor.ViewModels
 
         public async Task SynchronizeAsync()
         {
-            await Task.Run(() => SynchronizeAsync());
+            await Task.Run(() => ExecuceSynchronizeAsync());
         }
 
         /// <summary>
@@ -122,6 +122,7 @@ namespace EvraDor.ViewModels
                             else
                             {
                                 DI.DI.VM_APP.App_Error = "Nelze validovat databázi FREE";
+                                OS_LandaTor_Dalteto.Synchronizator.Classes.DB.disconnectAdminDBs();
                             }
                         }
                         else
@@ -161,6 +162,7 @@ namespace EvraDor.ViewModels
                     else
                     {
                         DB.SetDBCorupted(SE.DBType.PRIVATE_DATA);
+                        bool bSynced = false;
                         try
                         {
                             if (DI.DI.VM_APP.isLandatorUser)
@@ -177,8 +179,7 @@ namespace EvraDor.ViewModels
                                 if (!SG.init(ValidateExecute.ROAMING_DB))
                                 {
                                     DI.DI.VM_APP.App_Error = "Nelze validovat databázi FREE";
-                                    // Returns with the database still flagged corrupted, though
-                                    // the finally block below still marks it OK.
+                                    // Returns with the database still flagged corrupted.
                                     return;
                                 }
 
@@ -190,19 +191,22 @@ namespace EvraDor.ViewModels
                             }
 
                             DB.AttachPublicToPrivate();
+                            bSynced = true;
                         }
-                        catch
+                        catch (Exception exc)
                         {
+                            DI.DI.VM_APP.App_Error = exc.Message;
                             await Application.Current.Dispatcher.Invoke(async () =>
                             {
                                 DI.DI.VM_APP.GoToPage(ApplicationPage.Error, null);
                             });
+                            return;
                         }
                         finally
                         {
-                            // Runs even on failure, so the database is marked OK whether or not
-                            // the sync completed.
-                            DB.SetDBOk(SE.DBType.PRIVATE_DATA);
+                            // The database is marked OK only when the sync completed.
+                            if (bSynced)
+                                DB.SetDBOk(SE.DBType.PRIVATE_DATA);
                         }
                         if (DI.DI.VM_APP.isLandatorUser)
                         {
