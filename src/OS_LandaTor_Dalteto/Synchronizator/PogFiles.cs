@@ -25,6 +25,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
             resourceSet = MyResourceClass.GetResourceSet(CultureInfo.CurrentUICulture, true, true);
             // Counts entries once so Count() can report how many definitions exist; call before Do
             // or Count.
+            iCount = 0;
             foreach (System.Collections.DictionaryEntry entry in resourceSet)
             {
                 iCount++;
