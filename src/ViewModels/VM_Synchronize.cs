@@ -162,7 +162,6 @@ namespace EvraDor.ViewModels
                     else
                     {
                         DB.SetDBCorupted(SE.DBType.PRIVATE_DATA);
-                        bool bSynced = false;
                         try
                         {
                             if (DI.DI.VM_APP.isLandatorUser)
@@ -191,7 +190,6 @@ namespace EvraDor.ViewModels
                             }
 
                             DB.AttachPublicToPrivate();
-                            bSynced = true;
                         }
                         catch (Exception exc)
                         {
@@ -202,12 +200,9 @@ namespace EvraDor.ViewModels
                             });
                             return;
                         }
-                        finally
-                        {
-                            // The database is marked OK only when the sync completed.
-                            if (bSynced)
-                                DB.SetDBOk(SE.DBType.PRIVATE_DATA);
-                        }
+                        // Both failures above return, so the database is marked OK only when the
+                        // sync completed.
+                        DB.SetDBOk(SE.DBType.PRIVATE_DATA);
                         if (DI.DI.VM_APP.isLandatorUser)
                         {
                             DI.DI.VM_APP.GoToPage(ApplicationPage.SelectCustomer, null);
