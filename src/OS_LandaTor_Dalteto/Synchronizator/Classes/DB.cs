@@ -102,13 +102,13 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
         private const string dbcnProd_KsVKartonu = "package";
         private const string dbcnProd_DPC = "pricevatmst";
         private const string dbcnProd_Popis = "description";
-        private const string C_eis_proudct_ExtId = "extid";
-        private const string C_eis_prouduct_excerpt = "excerpt";
-        private const string C_eis_prouduct_nicename = "nicename";
-        private const string C_eis_prouduct_pricelistextid = "pricelistextid";
-        private const string C_eis_prouduct_shortdescription = "shortdescription";
-        private const string C_eis_prouduct_warranty = "warranty";
-        private const string C_eis_prouduct_variants = "variants";
+        private const string C_eis_product_ExtId = "extid";
+        private const string C_eis_product_excerpt = "excerpt";
+        private const string C_eis_product_nicename = "nicename";
+        private const string C_eis_product_pricelistextid = "pricelistextid";
+        private const string C_eis_product_shortdescription = "shortdescription";
+        private const string C_eis_product_warranty = "warranty";
+        private const string C_eis_product_variants = "variants";
         private const string C_as_ean = "ean";
         private const string C_as_masterproduct = "masterproduct";
         private const string C_as_prepoctenebaleni = "prepoctenebaleni";
@@ -1292,7 +1292,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                     }
                     if (_tableInfo.TableName != "agb_oskontakty" && _tableInfo.TableName != "agb_vrnpodpora" && _tableInfo.TableName != "agb_osdatalocal" && _tableInfo.TableName != "agb_oskalendar" && _tableInfo.TableName != "eio_activity" && _tableInfo.TableName != "sysfiles" && _tableInfo.TableName != "agb_osnedodanezbozilocal" && _tableInfo.TableName != "agb_osconfig")
                     {
-                        checkIndex(_mode, _tableInfo, "index" + _tableInfo.TableName + C_eis_proudct_ExtId, C_eis_proudct_ExtId, indexes);
+                        checkIndex(_mode, _tableInfo, "index" + _tableInfo.TableName + C_eis_product_ExtId, C_eis_product_ExtId, indexes);
                     }
                     if (_tableInfo.TableName == "eis_pricelist")
                     {
@@ -1763,7 +1763,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 int id = Convert.ToInt32(dr[itcnObjProd_IdProd]);
                 int pocetKsVKartonu = Convert.ToInt32(dr[itcnObjProd_KsVKartonu]);
                 string cislo = (string)dr[itcnObjProd_Kod];
-                string extId = dr[C_eis_proudct_ExtId].ToString();
+                string extId = dr[C_eis_product_ExtId].ToString();
                 string description = dr[dbcnProd_Popis].ToString();
                 string ImgId = dr[C_as_image].ToString();
 
@@ -2090,13 +2090,13 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 edbi(T_eis_product), ".", edbi(dbcnProd_DPC), " AS '", itcnObjProd_DPC, "', ",
                 edbi(T_eis_product), ".", edbi(dbcnProd_Popis), ",",
                 edbi(dbcnProd_IdDPH), ",",
-                edbi(C_eis_proudct_ExtId), ",",
-                edbi(T_eis_product), ".", edbi(C_eis_prouduct_excerpt), " AS '", C_as_ean, "', ",
-                edbi(T_eis_product), ".", edbi(C_eis_prouduct_nicename), " AS '", C_as_masterproduct, "', ",
-                edbi(T_eis_product), ".", edbi(C_eis_prouduct_pricelistextid), " AS '", C_as_prepoctenebaleni, "', ",
-                edbi(T_eis_product), ".", edbi(C_eis_prouduct_shortdescription), " AS '", C_eis_prouduct_shortdescription, "', ",
-                edbi(T_eis_product), ".", edbi(C_eis_prouduct_warranty), " AS '", C_as_prirodni, "', ",
-                edbi(T_eis_product), ".", edbi(C_eis_prouduct_variants), " AS '", C_as_image, "'",
+                edbi(C_eis_product_ExtId), ",",
+                edbi(T_eis_product), ".", edbi(C_eis_product_excerpt), " AS '", C_as_ean, "', ",
+                edbi(T_eis_product), ".", edbi(C_eis_product_nicename), " AS '", C_as_masterproduct, "', ",
+                edbi(T_eis_product), ".", edbi(C_eis_product_pricelistextid), " AS '", C_as_prepoctenebaleni, "', ",
+                edbi(T_eis_product), ".", edbi(C_eis_product_shortdescription), " AS '", C_eis_product_shortdescription, "', ",
+                edbi(T_eis_product), ".", edbi(C_eis_product_warranty), " AS '", C_as_prirodni, "', ",
+                edbi(T_eis_product), ".", edbi(C_eis_product_variants), " AS '", C_as_image, "'",
              " FROM ", T_eis_product
              );
 
@@ -3783,7 +3783,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 
         private static string getAdminUserFunction(DBType dbType, string extIdUser)
         {
-            DataTable t = dbGetDataTable(dbType, "SELECT ", "function", " FROM ", T_eis_user, " WHERE ", C_eis_proudct_ExtId, " = ", edbs(extIdUser));
+            DataTable t = dbGetDataTable(dbType, "SELECT ", "function", " FROM ", T_eis_user, " WHERE ", C_eis_product_ExtId, " = ", edbs(extIdUser));
             String funkce = G.C.csNOTEXISTS;
             if (t.Rows.Count > 0)
             {
@@ -3876,7 +3876,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             DataTable table = dbGetDataTable(dbType, "SELECT ", edbi(dbcnProd_IdProd), " ,",
                 edbi("percent"), " ,",
                 edbi(dbcnProd_Nazev), " ,",
-                edbi(C_eis_proudct_ExtId), //this might be empty
+                edbi(C_eis_product_ExtId), //this might be empty
                 " FROM ",
                 edbi("eis_vatcode"));
             Dictionary<int, myVatCode> ret = new Dictionary<int, myVatCode>();
@@ -3927,7 +3927,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             DataTable table = dbGetDataTable(dbType, "SELECT ", edbi(dbcnProd_IdProd), " ,",
                 edbi(dbcnProd_Nazev), " ,",
                 edbi(dbcnProd_Popis), " ,",
-                edbi(C_eis_proudct_ExtId), //might be empty
+                edbi(C_eis_product_ExtId), //might be empty
                 " FROM ",
                 edbi("eis_warehouse"));
             Dictionary<int, myWarehouse> ret = new Dictionary<int, myWarehouse>();
@@ -3958,13 +3958,13 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 
         public static string getSazbaDphNizsi(DBType dbType)
         {
-            DataTable tab = dbGetDataTable(dbType, "SELECT ", edbi("percent"), " FROM ", edbi("eis_vatcode"), " WHERE ", edbi(C_eis_proudct_ExtId), " = ", "0");
+            DataTable tab = dbGetDataTable(dbType, "SELECT ", edbi("percent"), " FROM ", edbi("eis_vatcode"), " WHERE ", edbi(C_eis_product_ExtId), " = ", "0");
             return tab.Rows[0]["percent"].ToString();
         }
 
         public static string getSazbaDphVyssi(DBType dbType)
         {
-            DataTable tab = dbGetDataTable(dbType, "SELECT ", edbi("percent"), " FROM ", edbi("eis_vatcode"), " WHERE ", edbi(C_eis_proudct_ExtId), " = ", "1");
+            DataTable tab = dbGetDataTable(dbType, "SELECT ", edbi("percent"), " FROM ", edbi("eis_vatcode"), " WHERE ", edbi(C_eis_product_ExtId), " = ", "1");
             return tab.Rows[0]["percent"].ToString();
         }
 
