@@ -381,7 +381,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 			return iPocetZpracovanychTabulek;
 		}
 
-		private static int SQLiteValidateTable_CreteTableIFNotExist(SQLiteConnection cn, ref string SQL, string _tableName, string _TablePrimaryColumnName, string _TablePrimaryColumnDataType)
+		private static int SQLiteValidateTable_CreateTableIfNotExist(SQLiteConnection cn, ref string SQL, string _tableName, string _TablePrimaryColumnName, string _TablePrimaryColumnDataType)
 		{
 			int iPocetZpracovanychTabulek = 0;
 			//validace SQLite tabulek create table if not exist
@@ -431,11 +431,11 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 
 				if (_DB == 1)
 				{
-					iPocetZpracovanychTabulek += SQLiteValidateTable_CreteTableIFNotExist(cn, ref SQL, _tableInfo.TableName, _tableInfo.DBSyncPrimaryKeyName(), _tableInfo.DBSyncPrimaryKeyDataTypeAndFormat());
+					iPocetZpracovanychTabulek += SQLiteValidateTable_CreateTableIfNotExist(cn, ref SQL, _tableInfo.TableName, _tableInfo.DBSyncPrimaryKeyName(), _tableInfo.DBSyncPrimaryKeyDataTypeAndFormat());
 				}
 				else
 				{
-					iPocetZpracovanychTabulek += SQLiteValidateTable_CreteTableIFNotExist(cn, ref SQL, _tableInfo.TableName, _tableInfo.DBISPrimaryKeyName(), _tableInfo.DBISPrimaryKeyDataTypeAndFormat());
+					iPocetZpracovanychTabulek += SQLiteValidateTable_CreateTableIfNotExist(cn, ref SQL, _tableInfo.TableName, _tableInfo.DBISPrimaryKeyName(), _tableInfo.DBISPrimaryKeyDataTypeAndFormat());
 				}
 
 				iPocetZpracovanychTabulek += SQLiteValidateTable_AddColumnsIfNotExistDropAndRecreateDatabaseIfExistWithDiferentDatatypeOrColumnsForDelete(cn, ref SQL, _tableInfo, _DB);

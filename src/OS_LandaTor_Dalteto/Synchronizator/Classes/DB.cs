@@ -1083,7 +1083,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
         /// becomes INTEGER PRIMARY KEY AUTOINCREMENT; any other key keeps its declared type.
         /// Returns 1 if the table was created, otherwise 0.
         /// </summary>
-        private static int SQLiteValidateTable_CreteTableIFNotExist(ValidatorMode _mode, PogTableInfo pti, ref string SQL)
+        private static int SQLiteValidateTable_CreateTableIfNotExist(ValidatorMode _mode, PogTableInfo pti, ref string SQL)
         {
             SQLiteConnection cn = null;
             string primaryKey = "";
@@ -1275,7 +1275,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             string SQL = "";
             try
             {
-                changes += SQLiteValidateTable_CreteTableIFNotExist(_mode, _tableInfo, ref SQL);
+                changes += SQLiteValidateTable_CreateTableIfNotExist(_mode, _tableInfo, ref SQL);
                 changes += SQLiteValidateTable_AddColumnsIfNotExistDropAndRecreateDatabaseIfExistWithDiferentDatatypeOrColumnsForDelete(_mode, ref SQL, _tableInfo);
                 Dictionary<string, bool> indexes = getIndexes(_mode, _tableInfo);
                 if (ValidatorMode.SYNC == _mode)
