@@ -3440,7 +3440,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
         #endregion
         public static string getFileString(DBType dbType, String objectname, String objectattribute)
         {
-            byte[] filearray = getFileBytess(dbType, objectname, objectattribute);
+            byte[] filearray = getFileBytes(dbType, objectname, objectattribute);
             if (object.Equals(filearray, null))
             {
                 return "";
@@ -4204,7 +4204,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
         /// <param name="objectname"></param>
         /// <param name="objectattribute"></param>
         /// <returns></returns>
-        public static byte[] getFileBytess(DBType dbType, string objectname, string objectattribute)
+        public static byte[] getFileBytes(DBType dbType, string objectname, string objectattribute)
         {
             return dbGetByteArray(dbType, "SELECT ",
                 edbi(dbcnFiles_Content), " FROM ",
