@@ -4240,9 +4240,9 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             return getFileContent("agb_vrnpodpora", podporaId, "");
         }
 
-        public static byte[] getFileContentFaktura(string podporaId)
+        public static byte[] getFileContentFaktura(string fakturaId)
         {
-            return getFileContent("eis_salesinvoice", podporaId, "");
+            return getFileContent("eis_salesinvoice", fakturaId, "");
         }
    
         #region nepoužíva se ani se nebude používat
