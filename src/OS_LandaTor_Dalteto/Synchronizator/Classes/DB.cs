@@ -1612,7 +1612,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
         /// <summary>
         /// metoda, která vytvoří kolekci produktů
         /// </summary>
-        public static ObservableCollection<VM_eis_product> getProducts(DBType dbType, Dictionary<int, BitArray> ProdToCatBtiArray, Dictionary<int, BitArray> Statuses, Dictionary<int, ProductPrices> prices)
+        public static ObservableCollection<VM_eis_product> getProducts(DBType dbType, Dictionary<int, BitArray> ProdToCatBitArray, Dictionary<int, BitArray> Statuses, Dictionary<int, ProductPrices> prices)
         {
             Dictionary<string, int> hashToID = new Dictionary<string, int>();
             int idNew = 0;
@@ -1816,7 +1816,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 int ID_VatCode = Convert.ToInt32(dr[dbcnProd_IdDPH]);
 
                 // Products without categories or statuses get empty bit arrays of 256 and 64 bits.
-                BitArray BAcategories = ProdToCatBtiArray.ContainsKey(id) ? ProdToCatBtiArray[id] : new BitArray(256);
+                BitArray BAcategories = ProdToCatBitArray.ContainsKey(id) ? ProdToCatBitArray[id] : new BitArray(256);
                 BitArray BAStatuses = Statuses.ContainsKey(id) ? Statuses[id] : new BitArray(64);
 
                 if (MasterProducts.ContainsKey(masterProductName))
