@@ -1643,7 +1643,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 var dose = hlavniRow["davkovani"].ToString();
                 var applicationType = hlavniRow["typaplikace"].ToString();
                 var note = hlavniRow["poznamka"].ToString();
-                var havestTime = hlavniRow["mesicaplikace"].ToString();
+                var applicationMonths = hlavniRow["mesicaplikace"].ToString();
 
                 string[] typApplicationSplit = applicationType.Split(',');
 
@@ -1668,17 +1668,17 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 }
 
 
-                bool ignoreHavestTime = false;
+                bool ignoreApplicationMonths = false;
                 // Once a master product already has all 12 months, its remaining rows skip month
                 // parsing.
                 if (MasterProducts.ContainsKey(masterProductName) && MasterProducts[masterProductName].Mesice.Count() == 12)
                 {
-                    ignoreHavestTime = true;
+                    ignoreApplicationMonths = true;
                 }
 
-                if (!ignoreHavestTime)
+                if (!ignoreApplicationMonths)
                 {
-                    IEnumerable<int> newMonths = EvraDor.G.U.ParseCommaSeparatedStringToIntList(havestTime);
+                    IEnumerable<int> newMonths = EvraDor.G.U.ParseCommaSeparatedStringToIntList(applicationMonths);
                     if (!MasterProducts.ContainsKey(masterProductName))
                     {
                         OSAPP_MasterProduct tmpMasterProduct = new OSAPP_MasterProduct { Mesice = newMonths };
