@@ -1651,18 +1651,18 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 
                 foreach (string application in typApplicationSplit)
                 {
-                    string Value = EvraDor.G.U.GenerateSlug(application.Trim());
-                    string slugKey = application.ToLowerInvariant().Trim();
-                    if (Value.Length > 0)
+                    string slug = EvraDor.G.U.GenerateSlug(application.Trim());
+                    string applicationName = application.ToLowerInvariant().Trim();
+                    if (slug.Length > 0)
                     {
-                        if (!newDict.ContainsKey(Value))
+                        if (!newDict.ContainsKey(slug))
                         {
-                            newDict.Add(Value, slugKey);
+                            newDict.Add(slug, applicationName);
                         }
 
-                        if (!valuesForKeys.Contains(Value))
+                        if (!valuesForKeys.Contains(slug))
                         {
-                            valuesForKeys.Add(Value);
+                            valuesForKeys.Add(slug);
                         }
                     }
                 }
