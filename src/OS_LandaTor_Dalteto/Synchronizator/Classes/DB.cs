@@ -1739,7 +1739,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                     tmpRow.Items = new List<VM_ParametrValueList_Item>();
                 }
 
-                VM_ParametrValueList_Item tmpMonth = new VM_ParametrValueList_Item
+                VM_ParametrValueList_Item tmpItem = new VM_ParametrValueList_Item
                 {
                     FilterFit = pouzitiFirstIndex + i,
                     Name = aList.ElementAt(i).Value
@@ -1750,7 +1750,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                     order = pouzitiFirstIndex + i,
                     Name = aList.ElementAt(i).Value
                 });
-                tmpRow.Items.Add(tmpMonth);
+                tmpRow.Items.Add(tmpItem);
                 index3++;
 
             }
