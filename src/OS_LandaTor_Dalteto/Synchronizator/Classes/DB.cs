@@ -1755,10 +1755,10 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 
             }
 
-            DataTable akceTable = GetProducts(dbType);
+            DataTable productsTable = GetProducts(dbType);
 
             ObservableCollection<VM_eis_product> Retarr = new ObservableCollection<VM_eis_product>();
-            foreach (DataRow dr in akceTable.Rows)
+            foreach (DataRow dr in productsTable.Rows)
             {
                 int id = Convert.ToInt32(dr[itcnObjProd_IdProd]);
                 int pocetKsVKartonu = Convert.ToInt32(dr[itcnObjProd_KsVKartonu]);
