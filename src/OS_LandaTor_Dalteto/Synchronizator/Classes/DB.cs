@@ -1800,18 +1800,18 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 }
                 // Identical descriptions share one description id, found through their MD5 hash.
                 // Ids start at 1 on each call.
-                string hashdds = G.GU.StringToMD5(description);
+                string descriptionHash = G.GU.StringToMD5(description);
                 int descriptionID = 0;
-                if (!hashToID.ContainsKey(hashdds))
+                if (!hashToID.ContainsKey(descriptionHash))
                 {
                     idNew++;
-                    hashToID.Add(hashdds, idNew);
+                    hashToID.Add(descriptionHash, idNew);
                     descriptionID = idNew;
                     EvraDor.DI.DI.VM_APP.AddDescriptionID(idNew, description);
                 }
                 else
                 {
-                    descriptionID = hashToID[hashdds];
+                    descriptionID = hashToID[descriptionHash];
                 }
                 int ID_VatCode = Convert.ToInt32(dr[dbcnProd_IdDPH]);
 
