@@ -1436,7 +1436,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             string nazev1 = "Celý sortiment";
             string nazev2 = "sortiment";
             cat1 = new VM_CategoryL1_Reg();
-            cat1.id = -1;
+            cat1.id = IDCelysortiment;
             cat1.Level = CategoryLevel.L1;
             cat1.Name = nazev1;
             cat1.stringorder = nazev2;
