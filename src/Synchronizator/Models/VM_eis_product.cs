@@ -107,8 +107,8 @@ namespace EvraDor.Synchronizator.Models
         /// ProductCategoriesFlags holds 256 bits. The filter flags hold 64, which matches the 0..63
         /// range walked by getIkonList and bounds the range read by getUseIkonList.
         /// </summary>
-        public System.Collections.BitArray ProductCategoriesFlags = new System.Collections.BitArray(256);
-        private System.Collections.BitArray m_ProductFilterFlags = new System.Collections.BitArray(64);
+        public System.Collections.BitArray ProductCategoriesFlags = new System.Collections.BitArray(OS_LandaTor_Dalteto.G.C.CategoryBitArraySize);
+        private System.Collections.BitArray m_ProductFilterFlags = new System.Collections.BitArray(OS_LandaTor_Dalteto.G.C.FilterBitArraySize);
         #endregion "Flags================================================================================="
 
         public VM_eis_product()
@@ -337,7 +337,7 @@ namespace EvraDor.Synchronizator.Models
             VM_IconList RetVal = new VM_IconList();
             RetVal.Icons = new List<VM_IconList_Item>();
 
-            for (int CI = 0; CI < 64; CI++)
+            for (int CI = 0; CI < OS_LandaTor_Dalteto.G.C.FilterBitArraySize; CI++)
             {
                 // Bits are walked from 0 upward, and the loop stops at the first index with no
                 // entry in FilterBitToVMIcon. Only set bits before the first unmapped index get an

@@ -1816,8 +1816,8 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 int ID_VatCode = Convert.ToInt32(dr[dbcnProd_IdDPH]);
 
                 // Products without categories or statuses get empty bit arrays of 256 and 64 bits.
-                BitArray BAcategories = ProdToCatBitArray.ContainsKey(id) ? ProdToCatBitArray[id] : new BitArray(256);
-                BitArray BAStatuses = Statuses.ContainsKey(id) ? Statuses[id] : new BitArray(64);
+                BitArray BAcategories = ProdToCatBitArray.ContainsKey(id) ? ProdToCatBitArray[id] : new BitArray(G.C.CategoryBitArraySize);
+                BitArray BAStatuses = Statuses.ContainsKey(id) ? Statuses[id] : new BitArray(G.C.FilterBitArraySize);
 
                 if (MasterProducts.ContainsKey(masterProductName))
                 {
@@ -2060,7 +2060,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 
                 if (!ret.ContainsKey(prodID))
                 {
-                    ret.Add(prodID, new BitArray(64));
+                    ret.Add(prodID, new BitArray(G.C.FilterBitArraySize));
                 }
 
                 ret[prodID].Set(bitarrayPos, true);
