@@ -1711,8 +1711,8 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             {
                 EvraDor.DI.DI.VM_APP.Parametr_Use.keysToInfo.Add(i, new ParameterKeyInfo
                 {
-                    FilterFit = 13 + i,
-                    order = 13 + i,
+                    FilterFit = EvraDor.G.U.UseFlagStartingIndex + i,
+                    order = EvraDor.G.U.UseFlagStartingIndex + i,
                     Name = new DateTime(2015, i + 1, 1).ToString("MMMM", CultureInfo.CreateSpecificCulture("cs"))
                 });
             }
