@@ -1575,9 +1575,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
         public static ObservableCollection<eis_salesorder> getSalesOrders(DBType dbType)
         {
             ObservableCollection<eis_salesorder> ret = new ObservableCollection<eis_salesorder>();
-            string tableorders = T_eis_salesorder;
-
-            DataTable t = dbGetDataTable(dbType, "SELECT * FROM ", tableorders, " ORDER BY datecreated DESC;");
+            DataTable t = dbGetDataTable(dbType, "SELECT * FROM ", T_eis_salesorder, " ORDER BY datecreated DESC;");
             foreach (DataRow dr in t.Rows)
             {
                 eis_salesorder order = new eis_salesorder();
@@ -1839,7 +1837,6 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 
 
 
-                var rnd = new Random();
                 decimal points = Math.Round(RandomNumberBetween(0, 10), 2, MidpointRounding.ToEven);
                 string warning = "";
                 if ((int)Math.Round(RandomNumberBetween(0, 1), 2, MidpointRounding.ToEven) > 0)
@@ -2102,8 +2099,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 
             Dotaz = concatStr(Dotaz, " WHERE ", T_eis_product, ".", dbcnProd_IdComp, " = ", idCompany.ToString());
             Dotaz = concatStr(Dotaz, " ORDER BY ", T_eis_product, ".", edbi(dbcnProd_Nazev), " ASC");
-            DataTable tab = dbGetDataTable(dbType, Dotaz);
-            return tab;
+            return dbGetDataTable(dbType, Dotaz);
         }
 
         public static DataTable getProducts(DBType dbType, string searchString, bool filtrovatKategorie, string seznamKategorii, bool filterAkce, bool filterNovinky, bool filterAktObj, bool filtrovatProdukty, string seznamProduktu)
@@ -2322,8 +2318,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 Dotaz = concatStr(Dotaz, " ORDER BY ", T_eis_product, ".", edbi(dbcnProd_Nazev), " ASC");
             }
 
-            DataTable tab = dbGetDataTable(dbType, Dotaz);
-            return tab;
+            return dbGetDataTable(dbType, Dotaz);
         }
 
         public static SQLiteConnection GetSQLiteConnectionUniversal()
@@ -2618,12 +2613,10 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             }
             else
             {
-                string ExtIDParentSpolecnosti = dbGetDataTable(dbType, "SELECT ",
+                return dbGetDataTable(dbType, "SELECT ",
                 edbi(dbcnOdb_ExtIdCustPar), " FROM ",
                 edbi(T_eis_customer), " WHERE ",
                 edbi(dbcnOdb_IdCust), " = ", edbs(myIdCust)).Rows[0][dbcnOdb_ExtIdCustPar].ToString();
-
-                return ExtIDParentSpolecnosti;
             }
         }
         private static string getMaterskaSpolId(DBType dbType, string myIdCust)
@@ -4015,7 +4008,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
         }
         public static void getFilesTable(DBType dbType)
         {
-            DataTable res = dbGetDataTable(dbType, "SELECT ",
+            sysFilesTable = dbGetDataTable(dbType, "SELECT ",
                 edbi(dbcnFiles_ObjectName), ", ",
                 edbi(dbcnFiles_ObjectId), ", ",
                 edbi("objectattribute"), ", ",
@@ -4024,7 +4017,6 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 " FROM ",
                 edbi(T_sysfiles)
                 );
-            sysFilesTable = res;
 
         }
         //omezení jen na agrická data
@@ -4073,7 +4065,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 
         public static DataTable getPodpora(DBType dbType, string typ)
         {
-            DataTable tab = dbGetDataTable(dbType, "SELECT ",
+            return dbGetDataTable(dbType, "SELECT ",
                 edbi(T_agb_vrnpodpora), ".", edbi(dbcnPodpora_IdPodpora), " AS ", edbs(itcnPodpora_IdPodpora), ", ",
                 edbi(T_agb_vrnpodpora), ".", edbi(dbcnPodpora_Nazev), " AS ", edbs(itcnPodpora_Nazev), ", ",
                 edbi(T_agb_vrnpodpora), ".", edbi(dbcnPodpora_Datum), " AS ", edbs(itcnPodpora_Datum),
@@ -4082,7 +4074,6 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
                 " WHERE ",
                 dbcnPodpora_Typ, " = ", edbs(typ)
                 );
-            return tab;
         }
         /// <summary>
         /// tohle ztech dvou funkcí je přechodné řešení
