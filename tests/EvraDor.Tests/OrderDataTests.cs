@@ -72,7 +72,7 @@ namespace EvraDor.Tests
             order.Payment = SalesOrderPayment.OnDelivery;
             order.Delivery = SalesOrderDelivery.Spedice;
 
-            DB.UpdateLocalOrder0x(order, DBType.PRIVATE_DATA);
+            DB.UpdateLocalOrder(order, DBType.PRIVATE_DATA);
 
             eis_salesorder read = DB.GetLocalOrders(DBType.PRIVATE_DATA).Single();
             Assert.Equal((7, SalesOrderPayment.OnDelivery, SalesOrderDelivery.Spedice), (read.LocalId, read.Payment, read.Delivery));

@@ -685,7 +685,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             return ret;
         }
 
-        public static bool UpdateLocalOrder0x(eis_salesorder _order, DBType dbType)
+        public static bool UpdateLocalOrder(eis_salesorder _order, DBType dbType)
         {
             dbExecute(dbType, "UPDATE ", T_eis_salesorderlocal, " SET ",
                 C_eis_salesorder_Note, " = ", edbs(_order.Note), ", ",
