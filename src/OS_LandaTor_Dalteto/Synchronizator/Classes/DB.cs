@@ -2351,9 +2351,9 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
         #region BEZ PRÁCE S SQLITE ENGINE
         private static void dbExecuteStr(DBType dbType, String sqlText)
         {
-            SQLiteCommand sqlTyp = new SQLiteCommand(DBSelector(dbType));
-            sqlTyp.CommandText = sqlText;
-            sqlTyp.ExecuteNonQuery();
+            SQLiteCommand cmd = new SQLiteCommand(DBSelector(dbType));
+            cmd.CommandText = sqlText;
+            cmd.ExecuteNonQuery();
         }
 
         private static void dbExecute(DBType dbType, params string[] strings)
