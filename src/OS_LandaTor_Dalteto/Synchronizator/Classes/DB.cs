@@ -3511,7 +3511,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
         public static String getDenDodani(DBType dbType)
         {
             int tmpPrvniKterySpadaPod = 3;
-            int testFactorForAdd = 7;
+            int fallbackDays = 7;
             string dayNow = DateTime.Now.Year.ToString("0000") + "-" + DateTime.Now.Month.ToString("00") + "-" + DateTime.Now.Day.ToString("00");
             DataTable tab = dbGetDataTable(dbType, "SELECT ",
                 edbi(dbcnKalendar_Datum), " FROM ",
@@ -3526,7 +3526,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             }
             else
             {
-                dt = DateTime.Now.AddDays(testFactorForAdd);
+                dt = DateTime.Now.AddDays(fallbackDays);
             }
             return (dt.Day.ToString() + "." + dt.Month.ToString() + "." + dt.Year.ToString());
         }
