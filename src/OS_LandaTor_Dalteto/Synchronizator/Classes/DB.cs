@@ -1136,7 +1136,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             Dictionary<string, string> columns = new Dictionary<string, string>();
             while (reader.Read())
             {
-                string columnName = reader[dbcnProd_Nazev].ToString().Trim();
+                string columnName = reader["name"].ToString().Trim();
                 string columnType = reader["type"].ToString().Trim();
                 if (!columns.ContainsKey(columnName))
                 {
@@ -3776,7 +3776,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
 
         private static string getAdminUserFunction(DBType dbType, string extIdUser)
         {
-            DataTable t = dbGetDataTable(dbType, "SELECT ", "function", " FROM ", T_eis_user, " WHERE ", C_eis_product_ExtId, " = ", edbs(extIdUser));
+            DataTable t = dbGetDataTable(dbType, "SELECT ", "function", " FROM ", T_eis_user, " WHERE ", dbcnUser_ExtIdUser, " = ", edbs(extIdUser));
             String funkce = G.C.csNOTEXISTS;
             if (t.Rows.Count > 0)
             {
