@@ -17,7 +17,7 @@ namespace OS_LandaTor_Dalteto.G
 	    private const string DECIMAL = "0123456789";
 	    private const string HEX = "0123456789abcdef";
 	    private const string BASE32 = "0123456789abcdefghjkmnpqrstvwxyz";
-	    private const string UPPERBASE32 = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ";
+	    private const string UPPERBASE36 = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 		
         /// <summary>
         /// Pads the base-36 text on the left with '0' up to iLen characters. Longer results are not
@@ -25,17 +25,17 @@ namespace OS_LandaTor_Dalteto.G
         /// </summary>
         public static string EncodeInt32Padded(int value, int iLen)
 	    {
-            return EncodeInt32(UPPERBASE32, value).PadLeft(iLen, '0'); ;
+            return EncodeInt32(UPPERBASE36, value).PadLeft(iLen, '0'); ;
 		}
 
 	    public static string EncodeInt32(int value)
 	    {
-		    return EncodeInt32(UPPERBASE32, value);
+		    return EncodeInt32(UPPERBASE36, value);
 	    }
 
 	    public static int DecodeInt32(string value)
 	    {
-		    return DecodeInt32(UPPERBASE32, value);
+		    return DecodeInt32(UPPERBASE36, value);
 	    }
 
 	    /// <summary>
