@@ -640,8 +640,8 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 
 				// These flags start true and become false once at least one statement of their
 				// kind has been built.
-				bool bIsThereInsertOperationInConnection = true;
-				bool bIsThereUpdateOperationInConnection = true;
+				bool bNoInserts = true;
+				bool bNoUpdates = true;
 
 				//vezmu insert cast
 				foreach (DataRow row in dataTable.Rows)
@@ -704,7 +704,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 
 						sbInserts.Append(");");
 
-						bIsThereInsertOperationInConnection = false;
+						bNoInserts = false;
 					}
 					else if (row.RowState == DataRowState.Deleted)
 					{
@@ -766,7 +766,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 
 							sbUpdates.Append(";");
 
-							bIsThereUpdateOperationInConnection = false;
+							bNoUpdates = false;
 						}
 					}
 				}
@@ -791,12 +791,12 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 					sSQLDeletes = sbDeletes.ToString();
 				}
 
-				if (!bIsThereInsertOperationInConnection)
+				if (!bNoInserts)
 				{
 					sSQLInserts = sSQLMainPart + sbInserts.ToString();
 				}
 
-				if (!bIsThereUpdateOperationInConnection)
+				if (!bNoUpdates)
 				{
 					sSQLUpdates = sSQLMainPart + sbUpdates.ToString();
 				}
