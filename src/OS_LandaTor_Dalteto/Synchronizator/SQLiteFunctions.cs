@@ -624,7 +624,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				//dirty-navic musim provest pragma, abych vypnul synhcronizuju se sortem, local zas potrebuju mit synchronizvano
 				string sSQLMainPart = "PRAGMA synchronous = " + SQLiteSynchronous + ";";
 
-				Dictionary<string, int> duplicities = new Dictionary<string, int>();
+				Dictionary<string, int> deletedKeys = new Dictionary<string, int>();
 				Dictionary<string, byte[]> InsertedParams = new Dictionary<string, byte[]>();
 				Dictionary<string, byte[]> UpdatedParams = new Dictionary<string, byte[]>();
 
@@ -717,16 +717,16 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 						}
 
 						// The same key is listed only once in the IN list.
-						if (!duplicities.ContainsKey(sKeyToIntersect))
+						if (!deletedKeys.ContainsKey(sKeyToIntersect))
 						{
-							duplicities.Add(sKeyToIntersect, duplicities.Count);
+							deletedKeys.Add(sKeyToIntersect, deletedKeys.Count);
 							if (!bFirstInDelete)
 							{
 								sbDeletes.Append(",");
 							}
 							bFirstInDelete = false;
 
-							sbDeletes.Append(sKeyToIntersect == "null" ? "null" : "@del" + duplicities[sKeyToIntersect]);
+							sbDeletes.Append(sKeyToIntersect == "null" ? "null" : "@del" + deletedKeys[sKeyToIntersect]);
 						}
 					}
 					//update POST
@@ -772,7 +772,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				}
 
 				sbDeletes.Append(")");
-				if (duplicities.ContainsKey("null"))
+				if (deletedKeys.ContainsKey("null"))
 				{
 					sbDeletes.Append(" or " + PrimaryColumnName + " is null");
 				}
@@ -806,7 +806,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				if (sSQLDeletes.Length > 0)
 				{
 					cmd.CommandText = sSQLDeletes;
-					foreach (KeyValuePair<string, int> o in duplicities)
+					foreach (KeyValuePair<string, int> o in deletedKeys)
 					{
 						if (o.Key != "null")
 							cmd.Parameters.AddWithValue("@del" + o.Value, o.Key);
