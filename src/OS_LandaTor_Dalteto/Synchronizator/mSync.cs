@@ -526,17 +526,17 @@ namespace OS_LandaTor_Dalteto.Synchronizator {
                 var etid = dtr[_Table.DBISEvidioIdKeyName()].ToString();
                 if (dicParm.ContainsKey(etid))
                 {
-                    var evfileid = dtr[_Table.DBEvidioPrimaryKeyName()].ToString();
+                    var isid = dtr[_Table.DBEvidioPrimaryKeyName()].ToString();
                     var ismd5 = Functions.DataRowToMD5(dtr, _Table.DATA.ColumnNames);
                     var evidiomd5 = _Table.DBEvidioMD5[etid];
                     _Table.DBEvidioIDToISIDActualize();
                     if (_Table.DBEvidioIDToISID.ContainsKey(etid))
                     {
-                        _Table.DBSyncDataTableEditRow(etid, evidiomd5, evfileid, ismd5);
+                        _Table.DBSyncDataTableEditRow(etid, evidiomd5, isid, ismd5);
                     }
                     else
                     {
-                        _Table.DBSyncDataTableAddRow(etid, evidiomd5, evfileid, ismd5);
+                        _Table.DBSyncDataTableAddRow(etid, evidiomd5, isid, ismd5);
                     }
                 }
             }
