@@ -564,25 +564,25 @@ namespace OS_LandaTor_Dalteto.Synchronizator {
                 Progres2++;
                 if (dtr.RowState != DataRowState.Deleted)
                 {
-                    var sDatabaseId = dtr[_Table.DBEvidioPrimaryKeyName()].ToString();
-                    if (dicParm.ContainsKey(sDatabaseId))
+                    var sEvidioId = dtr[_Table.DBEvidioPrimaryKeyName()].ToString();
+                    if (dicParm.ContainsKey(sEvidioId))
                     {
-                        var md5ev = _Table.DBEvidioMD5[sDatabaseId];
+                        var md5ev = _Table.DBEvidioMD5[sEvidioId];
                         var sISID = "";
 
                         Int32 iImportType = 1; // 1 - Import, 0 - Update
-                        if (_Table.DBEvidioIDToISID.ContainsKey(sDatabaseId))
+                        if (_Table.DBEvidioIDToISID.ContainsKey(sEvidioId))
                         {
-                            sISID = _Table.DBEvidioIDToISID[sDatabaseId];
+                            sISID = _Table.DBEvidioIDToISID[sEvidioId];
                             iImportType = 0;
                         }
                         if (iImportType == 1)
                         {
-                            _Table.DBEvidioCopyRowToDBIS(dtr, sDatabaseId);
+                            _Table.DBEvidioCopyRowToDBIS(dtr, sEvidioId);
                         }
                         else
                         {
-                            _Table.DBEvidioUpdateRowToDBIS(dtr, sDatabaseId, sISID);
+                            _Table.DBEvidioUpdateRowToDBIS(dtr, sEvidioId, sISID);
                         }
                     }
                 }
