@@ -797,14 +797,14 @@ namespace OS_LandaTor_Dalteto.Synchronizator
             for (int j = 0; j < _datarow.Table.Columns.Count; j++)
             {
                 String sCol = _datarow.Table.Columns[j].Caption;
-                String iny = _datarow[sCol].ToString();
+                String sValue = _datarow[sCol].ToString();
                 if (j == 0)
                 {
-                    if (iny.Length > 0)
+                    if (sValue.Length > 0)
                     {
-                        xmlelem.SetAttribute("id", iny);
+                        xmlelem.SetAttribute("id", sValue);
                         System.Xml.XmlElement xmlelem1 = xmldoc.CreateElement("", sCol, "");
-                        System.Xml.XmlText xmltext1 = xmldoc.CreateTextNode(iny);
+                        System.Xml.XmlText xmltext1 = xmldoc.CreateTextNode(sValue);
                         xmlelem1.AppendChild(xmltext1);
                         xmlelem.AppendChild(xmlelem1);
                     }
@@ -813,9 +813,9 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                 {
                     System.Xml.XmlElement xmlelem1 = xmldoc.CreateElement("", sCol, "");
                     System.Xml.XmlText xmltext1;
-                    if (iny.Length > 0)
+                    if (sValue.Length > 0)
                     {
-                        xmltext1 = xmldoc.CreateTextNode(iny);
+                        xmltext1 = xmldoc.CreateTextNode(sValue);
                     }
                     else
                     {
