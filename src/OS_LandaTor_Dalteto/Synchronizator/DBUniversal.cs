@@ -15,7 +15,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 
         public static Boolean isDatabaseReady(DBType dbType, string sUserExtId, string sCustomerExtId, ref string sError)
         {
-            return SQLiteFunctions.isDatabaseready(dbType, sUserExtId, sCustomerExtId, ref sError);
+            return SQLiteFunctions.isDatabaseReady(dbType, sUserExtId, sCustomerExtId, ref sError);
         }
     }
 }

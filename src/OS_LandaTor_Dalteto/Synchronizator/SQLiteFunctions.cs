@@ -83,7 +83,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 		/// (the user is not found), Chyba 3 (the customer is not found) or Chyba 4 (an exception,
 		/// with its message).
 		/// </summary>
-		public static bool isDatabaseready(DBType dbType, string sUserExtId, string sCustomerExtId, ref string sError)
+		public static bool isDatabaseReady(DBType dbType, string sUserExtId, string sCustomerExtId, ref string sError)
 		{
 			sError = "";
 			SQLiteDataReader reader = null;
