@@ -7,12 +7,12 @@ namespace OS_LandaTor_Dalteto.Synchronizator
     /// </summary>
     public static class ErrorCodes
     {
-        public static void RaiseExeption(Int32 _ErrorCode)
+        public static void RaiseException(Int32 _ErrorCode)
         {
-            RaiseExeption(_ErrorCode, "");
+            RaiseException(_ErrorCode, "");
         }
 
-        public static void RaiseExeption(Int32 _ErrorCode, String _Message)
+        public static void RaiseException(Int32 _ErrorCode, String _Message)
         {
             throw new Exception("Chyba " + _ErrorCode.ToString() + ": " + _Message) { HResult = _ErrorCode };
         }

@@ -74,7 +74,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                 {
                     // A table name seen before is reported as -16, since two objects must not
                     // define the same table.
-                    ErrorCodes.RaiseExeption(-16, "Nektery z Pog objektu obsahuji definici stejne tabulky! " + PTI.TableName);
+                    ErrorCodes.RaiseException(-16, "Nektery z Pog objektu obsahuji definici stejne tabulky! " + PTI.TableName);
                 }
             }
 
@@ -114,7 +114,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                 // lines cannot be parsed.
                 if (Pogobjektparts.Count() < 4)
                 {
-                    ErrorCodes.RaiseExeption(-14, "Pog Soubor neni v ocekavanem formatu resource " + sObjectInfo);
+                    ErrorCodes.RaiseException(-14, "Pog Soubor neni v ocekavanem formatu resource " + sObjectInfo);
                 }
 
                 int iIndexOfPog = Pogobjektparts[3].IndexOf('`');
@@ -225,7 +225,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
             {
                 // Any parse failure, including a bad cast of _obj to byte[] or a negative
                 // Substring length, is reported as -15 with the exception text.
-                ErrorCodes.RaiseExeption(-15, "Pog Soubor neni v ocekavanem formatu resource " + sObjectInfo + " " + e.Message);
+                ErrorCodes.RaiseException(-15, "Pog Soubor neni v ocekavanem formatu resource " + sObjectInfo + " " + e.Message);
             }
         }
         private static Dictionary<String, String> POGFileGetTableParameters_GetCamelNamesDictionary(ref PogTableInfo _PogTableInfo, String sFile)
@@ -260,7 +260,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                         }
                         else
                         {
-                            ErrorCodes.RaiseExeption(-23, "Pokus pridat jmeno sloupce pro POG objekt, ktere jiz existuje");
+                            ErrorCodes.RaiseException(-23, "Pokus pridat jmeno sloupce pro POG objekt, ktere jiz existuje");
                         }
                     }
                 }
@@ -295,7 +295,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 
             if (sReturn.Length == 0)
             {
-                ErrorCodes.RaiseExeption(-24, "Neporadilo se nalezt Camel nazev Pog sloupce pro sloupec " + sColumn);
+                ErrorCodes.RaiseException(-24, "Neporadilo se nalezt Camel nazev Pog sloupce pro sloupec " + sColumn);
             }
 
             return sReturn;
@@ -317,7 +317,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
             }
             else
             {
-                ErrorCodes.RaiseExeption(-18, "Pokud pridat sloupec, ktery jiz existuje");
+                ErrorCodes.RaiseException(-18, "Pokud pridat sloupec, ktery jiz existuje");
             }
         }
     }

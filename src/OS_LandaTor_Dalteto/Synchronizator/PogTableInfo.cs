@@ -186,7 +186,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                 if (!(DBISMD5.ContainsKey(sID)))
                     DBISMD5.Add(sID, sMD5);
                 else
-                    ErrorCodes.RaiseExeption(-44, "ID v IS se opakuje - duplicitni ID");
+                    ErrorCodes.RaiseException(-44, "ID v IS se opakuje - duplicitni ID");
             }
         }
 
@@ -245,7 +245,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                 if (!(DBEvidioMD5.ContainsKey(sID)))
                     DBEvidioMD5.Add(sID, sMD5);
                 else
-                    ErrorCodes.RaiseExeption(-44, "ID v IS se opakuje - duplicitni ID");
+                    ErrorCodes.RaiseException(-44, "ID v IS se opakuje - duplicitni ID");
             }
         }
 
@@ -272,7 +272,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                 String sKey = keyVale.Key;
                 String sValue = keyVale.Value;
                 if (md5copy.ContainsKey(sKey))
-                    ErrorCodes.RaiseExeption(-39, "v Evidiu je vicekrat stejne ID!");
+                    ErrorCodes.RaiseException(-39, "v Evidiu je vicekrat stejne ID!");
                 md5copy.Add(sKey, sValue);
             }
             return md5copy;
@@ -742,7 +742,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                                         }
                                         catch (Exception ex)
                                         {
-                                            ErrorCodes.RaiseExeption(-51, ex.Message + " Nelze naformatovat jako datum string " + sCell);
+                                            ErrorCodes.RaiseException(-51, ex.Message + " Nelze naformatovat jako datum string " + sCell);
                                         }
                                     }
                                     else if (DBEvidioColumnInfos[DBEvidioColumnNamesCamel[lst[i].Name]].ColumnDataType == "DECIMAL")
@@ -760,13 +760,13 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                                 }
                                 else
                                 {
-                                    ErrorCodes.RaiseExeption(-25, "Neexistuje jmeno sloupce ve slovniku Camel Nnzvu " + lst[i].Name);
+                                    ErrorCodes.RaiseException(-25, "Neexistuje jmeno sloupce ve slovniku Camel Nnzvu " + lst[i].Name);
                                 }
                             }
                             else
                             {
                                 if (!DBEvidioColumnNamesCamel.ContainsKey(lst[i].Name))
-                                    ErrorCodes.RaiseExeption(-25, "Neexistuje jmeno sloupce ve slovniku Camel Nnzvu " + lst[i].Name);
+                                    ErrorCodes.RaiseException(-25, "Neexistuje jmeno sloupce ve slovniku Camel Nnzvu " + lst[i].Name);
                                 actrow[DBEvidioColumnInfos[DBEvidioColumnNamesCamel[lst[i].Name]].ColumnName] = "";
                             }
                         }
@@ -776,7 +776,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                     case PogTableInfo.consEvidiotoIS:
                         break;
                     default:
-                        ErrorCodes.RaiseExeption(-28, "Neznama funkce pro komunikaci s evidiem");
+                        ErrorCodes.RaiseException(-28, "Neznama funkce pro komunikaci s evidiem");
                         break;
                 }
             }
@@ -865,7 +865,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
         {
             if (_Columninfos.Count > 0)
                 return (_Columninfos[0].ColumnName);
-            ErrorCodes.RaiseExeption(-45);
+            ErrorCodes.RaiseException(-45);
             return "";
         }
 
@@ -887,7 +887,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
         {
             if (_Columninfos.Count > 0)
                 return (_Columninfos[0].ColumnDataType + _Columninfos[0].ColumnDataFormat);
-            ErrorCodes.RaiseExeption(-6);
+            ErrorCodes.RaiseException(-6);
             return "";
         }
 
@@ -901,7 +901,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                 DBEvidioMD5.Add(sRowID, sEvidioMD5);
             else
             {
-                ErrorCodes.RaiseExeption(-17, "Pokus pridat MD5 pro radek, ktery jiz existuje");
+                ErrorCodes.RaiseException(-17, "Pokus pridat MD5 pro radek, ktery jiz existuje");
             }
         }
 
@@ -953,7 +953,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                 DataRows.Add(_id, _datarow);
             else
             {
-                ErrorCodes.RaiseExeption(-17, "Pokud přidat řádek s daty s id, které již existuje");
+                ErrorCodes.RaiseException(-17, "Pokud přidat řádek s daty s id, které již existuje");
             }
         }
 
@@ -979,7 +979,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                 if (!(DBEvidioDataTable.Columns.Contains(_ColumnName)))
                     DBEvidioDataTable.Columns.Add(c);
                 else
-                    ErrorCodes.RaiseExeption(-19, "Sloupec uz v datasetu existuje");
+                    ErrorCodes.RaiseException(-19, "Sloupec uz v datasetu existuje");
             }
 
             Dictionary<string, int> tmp = new Dictionary<string, int>();
@@ -1004,19 +1004,19 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                 tmpInfo = this.SYNC.ColumnInfos;
             }
             if (tmp.ContainsKey(_ColumnName))
-                ErrorCodes.RaiseExeption(-1);
+                ErrorCodes.RaiseException(-1);
             if (tmp.ContainsValue(_ColumnNumber))
-                ErrorCodes.RaiseExeption(-2);
+                ErrorCodes.RaiseException(-2);
             tmp.Add(_ColumnName, _ColumnNumber);
 
             if (tmpCamel.ContainsKey(_ColumnNameCamel))
-                ErrorCodes.RaiseExeption(-21);
+                ErrorCodes.RaiseException(-21);
             if (tmpCamel.ContainsValue(_ColumnNumber))
-                ErrorCodes.RaiseExeption(-22);
+                ErrorCodes.RaiseException(-22);
             tmpCamel.Add(_ColumnNameCamel, _ColumnNumber);
 
             if (tmpInfo.ContainsKey(_ColumnNumber))
-                ErrorCodes.RaiseExeption(-4);
+                ErrorCodes.RaiseException(-4);
             tmpInfo.Add(_ColumnNumber, new PogTableColumn(_ColumnName, _DataType, _DataFormat));
         }
 
@@ -1026,7 +1026,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
         public void AddIndex(String _IndexName, List<String> _List)
         {
             if (Indexes.ContainsKey(_IndexName))
-                ErrorCodes.RaiseExeption(-3);
+                ErrorCodes.RaiseException(-3);
             Indexes.Add(_IndexName, _List);
         }
 

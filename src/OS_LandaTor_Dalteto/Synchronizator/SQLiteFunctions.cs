@@ -36,7 +36,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 			}
 			catch (Exception e)
 			{
-				ErrorCodes.RaiseExeption(-52, e.Message + " " + sSql);
+				ErrorCodes.RaiseException(-52, e.Message + " " + sSql);
 			}
 
 			return;
@@ -156,7 +156,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 			}
 			catch (Exception e)
 			{
-				ErrorCodes.RaiseExeption(-11, e.Message + " " + sSql);
+				ErrorCodes.RaiseException(-11, e.Message + " " + sSql);
 			}
 
 			return;
@@ -195,7 +195,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 							{
 								// A name should appear only once in sqlite_master, so a repeat
 								// raises code -9.
-								ErrorCodes.RaiseExeption(-9);
+								ErrorCodes.RaiseException(-9);
 							}
 						}
 					}
@@ -215,7 +215,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 			}
 			catch (Exception ex)
 			{
-				ErrorCodes.RaiseExeption(-11, ex.Message + " " + sSql);
+				ErrorCodes.RaiseException(-11, ex.Message + " " + sSql);
 			}
 
 			return iPocetZpracovanychTabulek;
@@ -270,7 +270,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				}
 				else
 				{
-					ErrorCodes.RaiseExeption(-8, "");
+					ErrorCodes.RaiseException(-8, "");
 				}
 			}
 			reader.Close();
@@ -531,7 +531,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 			}
 			catch (Exception ex)
 			{
-				ErrorCodes.RaiseExeption(-10, ex.Message + " " + SQL);
+				ErrorCodes.RaiseException(-10, ex.Message + " " + SQL);
 			}
 
 			return iPocetZpracovanychTabulek;
@@ -840,7 +840,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 			}
 			catch (Exception ex)
 			{
-				ErrorCodes.RaiseExeption(-38, "Nelze provest update databaze "
+				ErrorCodes.RaiseException(-38, "Nelze provest update databaze "
 					+ ex.Message + " tabulka " + _TableName);
 				return false;
 			}
@@ -896,14 +896,14 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				}
 				catch (Exception ex)
 				{
-					ErrorCodes.RaiseExeption(-36, "Nelze nacist tabulku z Sync Databaze "
+					ErrorCodes.RaiseException(-36, "Nelze nacist tabulku z Sync Databaze "
 						  + ex.Message + " tabulka " + _TableName);
 					return false;
 				}
 			}
 			catch (Exception e)
 			{
-				ErrorCodes.RaiseExeption(-37, "Nelze nacist tabulku z Sync Databaze "
+				ErrorCodes.RaiseException(-37, "Nelze nacist tabulku z Sync Databaze "
 					  + e.Message + " tabulka " + _TableName);
 				return false;
 			}

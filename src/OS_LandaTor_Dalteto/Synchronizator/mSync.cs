@@ -755,7 +755,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator {
             }
             else if (!WithouError)
             {
-                ErrorCodes.RaiseExeption(-41, "Parametry s timto indexem jiz existuje " + _ParamCode.ToString());
+                ErrorCodes.RaiseException(-41, "Parametry s timto indexem jiz existuje " + _ParamCode.ToString());
             }
         }
         public void AddFilter(Int32 _ParamCode)

@@ -3361,7 +3361,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             }
             catch (Exception ex)
             {
-                ErrorCodes.RaiseExeption(-51, ex.Message + " " + tmpStr);
+                ErrorCodes.RaiseException(-51, ex.Message + " " + tmpStr);
             }
         }
 
