@@ -12,7 +12,7 @@ namespace EvraDor
         {
             // A null value throws here, and a status missing from the table throws
             // KeyNotFoundException.
-            return C.SalesInvoiceStatusToInvocieParam[((EvraDor.E.SalesInvoiceStatus?)value).Value].Icon.AsHexString();
+            return C.SalesInvoiceStatusToInvoiceParam[((EvraDor.E.SalesInvoiceStatus?)value).Value].Icon.AsHexString();
         }
 
         public override object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -454,7 +454,7 @@ order by o.[ID]
     /// icon and differ only by colour. A status without an entry throws KeyNotFoundException on an
     /// indexer lookup.
     /// </summary>
-    public static System.Collections.Generic.Dictionary<EvraDor.E.SalesInvoiceStatus, EvraDor.Models.InvoiceParam> SalesInvoiceStatusToInvocieParam { get; } = new System.Collections.Generic.Dictionary<EvraDor.E.SalesInvoiceStatus, EvraDor.Models.InvoiceParam>
+    public static System.Collections.Generic.Dictionary<EvraDor.E.SalesInvoiceStatus, EvraDor.Models.InvoiceParam> SalesInvoiceStatusToInvoiceParam { get; } = new System.Collections.Generic.Dictionary<EvraDor.E.SalesInvoiceStatus, EvraDor.Models.InvoiceParam>
     {
                 {  EvraDor.E.SalesInvoiceStatus.Paid,         new EvraDor.Models.InvoiceParam( GE.I.CheckCircle  , System.Windows.Media.Color.FromRgb(50 , 168, 82) ) }, 
                 {  EvraDor.E.SalesInvoiceStatus.Unpaid,       new EvraDor.Models.InvoiceParam( GE.I.Coins     ,          System.Windows.Media.Color.FromRgb(194, 52 , 77) ) },
