@@ -12,11 +12,11 @@ namespace EvraDor
         {
             // A status with no entry fails with an explicit message instead of a bare key lookup
             // error.
-            if (!C.SalesOrderStatusToIcon2.ContainsKey(((EvraDor.E.SalesOrderStatus?)value).Value))
+            if (!C.SalesOrderStatusToVMIcon.ContainsKey(((EvraDor.E.SalesOrderStatus?)value).Value))
             {
                 throw new Exception(" Stav nemá ikonu !!");
             }
-            return C.SalesOrderStatusToIcon2[((EvraDor.E.SalesOrderStatus?)value).Value];
+            return C.SalesOrderStatusToVMIcon[((EvraDor.E.SalesOrderStatus?)value).Value];
         }
 
         public override object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -411,7 +411,7 @@ order by o.[ID]
 
 
     /// <summary>Pøevodník psob a grafického obrázku pro status objednávky</summary>
-    public static System.Collections.Generic.Dictionary<EvraDor.E.SalesOrderStatus, EvraDor.ViewModels.VM_IconList_Item> SalesOrderStatusToIcon2 { get; } = new System.Collections.Generic.Dictionary<EvraDor.E.SalesOrderStatus, EvraDor.ViewModels.VM_IconList_Item>
+    public static System.Collections.Generic.Dictionary<EvraDor.E.SalesOrderStatus, EvraDor.ViewModels.VM_IconList_Item> SalesOrderStatusToVMIcon { get; } = new System.Collections.Generic.Dictionary<EvraDor.E.SalesOrderStatus, EvraDor.ViewModels.VM_IconList_Item>
     {
             {  EvraDor.E.SalesOrderStatus.Saved,                new EvraDor.ViewModels.VM_IconList_Item(){ IconColor = C.ABO_Img_brown,    IconColorDuo = C.ABO_Img_red,      IconEnum = GE.I.Spinner,         IconFont = GE.enumFontFamilyType.Duotone , IconSize=16 , IconPadding=1 , IsSpinning=true } },
             {  EvraDor.E.SalesOrderStatus.Send,                 new EvraDor.ViewModels.VM_IconList_Item(){ IconColor = C.ABO_LightGreen ,  IconColorDuo = C.ABO_Color_White,  IconEnum = GE.I.FileUpload,      IconFont = GE.enumFontFamilyType.Duotone , IconSize=16 , IconPadding=1 } },
