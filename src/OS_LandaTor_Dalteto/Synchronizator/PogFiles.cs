@@ -17,7 +17,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
         private static ResourceManager MyResourceClass;
         private static ResourceSet resourceSet;
 
-        private static bool bInitDode = false;
+        private static bool bInitDone = false;
         private static int iCount = 0;
         public static void init()
         {
@@ -30,7 +30,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
             {
                 iCount++;
             }
-            bInitDode = true;
+            bInitDone = true;
         }
 
         public static void GetTableType(string _tableName)
