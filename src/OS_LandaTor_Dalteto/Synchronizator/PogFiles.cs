@@ -148,7 +148,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                         String _ColumnName = _ColumnRow.Substring(1, _ColumnRow.IndexOf('`', 1)-1);
                         // Name is the text between the opening backtick and the next one, e.g.
                         // "`evidio_md5` varchar(32)" gives "evidio_md5".
-                        String _ColumnDatumbase_CamelName = "";
+                        String _ColumnCamelName = "";
                         // Order counts from zero at the first column line, so it follows file
                         // order, blank lines included.
                         int _ColumnOrder = i - 4;
@@ -200,8 +200,8 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                         }
                         // Raises error -24 when no camel name matches, then an empty name is
                         // added.
-                        _ColumnDatumbase_CamelName = POGFileGetTableParameters_GetCamelNametoColumn(_ColumnName, PogNamesCamel);
-                        _pogtableinfo.AddColumn(_ColumnDatumbase_CamelName, _ColumnName, _ColumnOrder, _ColumnType, _ColumnLength, _DBType);
+                        _ColumnCamelName = POGFileGetTableParameters_GetCamelNametoColumn(_ColumnName, PogNamesCamel);
+                        _pogtableinfo.AddColumn(_ColumnCamelName, _ColumnName, _ColumnOrder, _ColumnType, _ColumnLength, _DBType);
 
                         //pokud jde o cizi klic
                         if (_DBType == 2 && _ColumnName.Length > 4)
