@@ -81,10 +81,10 @@ namespace OS_LandaTor_Dalteto.Synchronizator {
         /// Syncs one table from the server into the local database in a fixed order. First the
         /// stale sync rows and local rows are dropped. Then the changed ids are found by comparing
         /// MD5 checksums, only those rows are fetched, and the sync table is rewritten. Each write
-        /// is followed by a read so that later steps see the stored state. For sysfiles, remainning
+        /// is followed by a read so that later steps see the stored state. For sysfiles, remaining
         /// is set to the number of changed files left for later calls.
         /// </summary>
-        public static void SyncDownloadTable(PogTableInfo _Table, ref int remainning)
+        public static void SyncDownloadTable(PogTableInfo _Table, ref int remaining)
         {
             Progres2 = 0;
             Progres2Max = 0;
@@ -271,19 +271,19 @@ namespace OS_LandaTor_Dalteto.Synchronizator {
                 if (_Table.TableName == "sysfiles")
                 {
                     // Files are fetched one id at a time, at most FilesTogetherCount per call. For
-                    // example, 120 changed files give cnt 50 and remainning 70, so the caller has
+                    // example, 120 changed files give cnt 50 and remaining 70, so the caller has
                     // to call again for the rest.
                     var cnt = valuesForUpdate.GetConditionCount(constiDBEvidio, 0);
                     Dictionary<string, Int32> parFiles = new Dictionary<string, Int32>();
                     _Table.DBEvidioDataTable.Clear();
                     if (cnt > FilesTogetherCount)
                     {
-                        remainning = cnt - FilesTogetherCount;
+                        remaining = cnt - FilesTogetherCount;
                         cnt = FilesTogetherCount;
                     }
                     else
                     {
-                        remainning = 0;
+                        remaining = 0;
                     }
 
                     Progres2Max = cnt;
@@ -291,9 +291,9 @@ namespace OS_LandaTor_Dalteto.Synchronizator {
                     {
                         Progres2 = iX;
                         MessageDebug = sMessageDebug + " Soubory " + iX.ToString() + "/" + (cnt).ToString();
-                        if (remainning > 0)
+                        if (remaining > 0)
                         {
-                            MessageDebug = MessageDebug + " zbývá " + remainning.ToString();
+                            MessageDebug = MessageDebug + " zbývá " + remaining.ToString();
                         }
                         var sid = valuesForUpdate.GetConditionValue(0, 0, iX);
                         Param parX = new Param();
