@@ -744,16 +744,16 @@ namespace OS_LandaTor_Dalteto.Synchronizator {
             return filters[Filter].ContainsCondition(Condition, sValue);
         }
         /// <summary>
-        /// A code that is already present raises error -41 unless WithouError is true. It never
+        /// A code that is already present raises error -41 unless WithoutError is true. It never
         /// replaces the existing filter.
         /// </summary>
-        public void AddFilter(Int32 _ParamCode, Boolean WithouError)
+        public void AddFilter(Int32 _ParamCode, Boolean WithoutError)
         {
             if (!filters.ContainsKey(_ParamCode))
             {
                 filters.Add(_ParamCode, new Filter());
             }
-            else if (!WithouError)
+            else if (!WithoutError)
             {
                 ErrorCodes.RaiseException(-41, "Parametry s timto indexem jiz existuje " + _ParamCode.ToString());
             }
