@@ -712,7 +712,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator {
         /// Writes an OR argument between filters, so a row matches if any one filter matches. When
         /// there are no filters, no arguments element is added at all.
         /// </summary>
-        public void EvaluateParamsToXml(ref XmlElement _XmlElemnt, XmlDocument _xmldoc)
+        public void EvaluateParamsToXml(ref XmlElement _XmlElement, XmlDocument _xmldoc)
         {
             Int32 iParms = 0;
             XmlElement arguments = _xmldoc.CreateElement("", "arguments", "");
@@ -728,7 +728,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator {
                 iParms++;
             }
             if (iParms > 0) {
-                _XmlElemnt.AppendChild(arguments);
+                _XmlElement.AppendChild(arguments);
             }
         }
 
