@@ -681,15 +681,15 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 
         private void CreateDataRowFromXmlNodeAddEvidioMD5(System.Xml.XmlNode _xmlnode)
         {
-            System.Xml.XmlAttributeCollection attcolection = _xmlnode.Attributes;
+            System.Xml.XmlAttributeCollection attributes = _xmlnode.Attributes;
             String sMD5 = "";
             String sEvidioId = "";
-            for (int i = 0; i < attcolection.Count; i++)
+            for (int i = 0; i < attributes.Count; i++)
             {
-                if (attcolection[i].Name == "hash")
-                    sMD5 = attcolection[i].Value;
-                if (attcolection[i].Name == "id")
-                    sEvidioId = attcolection[i].Value;
+                if (attributes[i].Name == "hash")
+                    sMD5 = attributes[i].Value;
+                if (attributes[i].Name == "id")
+                    sEvidioId = attributes[i].Value;
             }
 
             if ((sMD5.Length > 0) && (sEvidioId.Length > 0))
