@@ -267,10 +267,10 @@ namespace OS_LandaTor_Dalteto.Synchronizator
         private Dictionary<String, String> DBEvidioMD5Copy_universal(Dictionary<String, String> _source)
         {
             Dictionary<String, String> md5copy = new Dictionary<string, String>();
-            foreach (KeyValuePair<string, string> keyVale in _source)
+            foreach (KeyValuePair<string, string> keyValue in _source)
             {
-                String sKey = keyVale.Key;
-                String sValue = keyVale.Value;
+                String sKey = keyValue.Key;
+                String sValue = keyValue.Value;
                 if (md5copy.ContainsKey(sKey))
                     ErrorCodes.RaiseException(-39, "v Evidiu je vicekrat stejne ID!");
                 md5copy.Add(sKey, sValue);
