@@ -934,7 +934,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
             ChildTables.Add(tTable);
         }
 
-        public void AddPArentTable(APP_TABLES sTable)
+        public void AddParentTable(APP_TABLES sTable)
         {
             ParentTables.Add(sTable);
         }
