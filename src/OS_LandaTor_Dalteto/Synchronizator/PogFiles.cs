@@ -54,7 +54,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 
         }
 
-        internal static void Do(ref Dictionary<string, int> ExistujiciTabulky, ref BGWorkerStatus _bwStatus, ref int iChaged, ref PogTables _AllTables)
+        internal static void Do(ref Dictionary<string, int> ExistujiciTabulky, ref BGWorkerStatus _bwStatus, ref int iChanged, ref PogTables _AllTables)
         {
             foreach (System.Collections.DictionaryEntry entry in resourceSet)
             {
