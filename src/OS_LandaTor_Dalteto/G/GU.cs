@@ -170,10 +170,10 @@ namespace OS_LandaTor_Dalteto.G
 
         public static bool VerifyMd5Hash(MD5 md5Hash, string input, string hash)
         {
-            string hahsOfInput = GetMd5Hash(md5Hash, input);
+            string hashOfInput = GetMd5Hash(md5Hash, input);
             // Case is ignored, so an uppercase hex hash also verifies.
             StringComparer comparer = StringComparer.OrdinalIgnoreCase;
-            if (0 == comparer.Compare(hahsOfInput, hash))
+            if (0 == comparer.Compare(hashOfInput, hash))
             {
                 return true;
             }
