@@ -735,13 +735,13 @@ namespace OS_LandaTor_Dalteto.Synchronizator {
         /// <summary>
         /// Throws KeyNotFoundException when the filter code is absent.
         /// </summary>
-        public Dictionary<string, Int32> GetParmDictionary(Int32 Filter, Int32 Condition)
+        public Dictionary<string, Int32> GetParmDictionary(Int32 _FilterCode, Int32 _ConditionCode)
         {
-            return filters[Filter].GetParmDictionary(Condition);
+            return filters[_FilterCode].GetParmDictionary(_ConditionCode);
         }
-        public Boolean isInCondition(Int32 Filter, Int32 Condition, String sValue)
+        public Boolean isInCondition(Int32 _FilterCode, Int32 _ConditionCode, String sValue)
         {
-            return filters[Filter].ContainsCondition(Condition, sValue);
+            return filters[_FilterCode].ContainsCondition(_ConditionCode, sValue);
         }
         /// <summary>
         /// A code that is already present raises error -41 unless WithoutError is true. It never
