@@ -147,16 +147,15 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 		/// </summary>
 		public static void SQLiteExecuteCmd(DBType dbType, string sCommand)
 		{
-			string sSql = sCommand;
 			try
 			{
-				SQLiteCommand cmd = (SQLiteCommand)DB.DBSelector(dbType).CreateCommand();
+				SQLiteCommand cmd = DB.DBSelector(dbType).CreateCommand();
 				cmd.CommandText = sCommand;
 				cmd.ExecuteNonQuery();
 			}
 			catch (Exception e)
 			{
-				ErrorCodes.RaiseException(-11, e.Message + " " + sSql);
+				ErrorCodes.RaiseException(-11, e.Message + " " + sCommand);
 			}
 
 			return;
@@ -547,7 +546,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 
 				string sSQLDelPart = "DELETE FROM '" + pti.TableName + "' WHERE `" + (_mode == ValidatorMode.DATA ? pti.DBISPrimaryKeyName() : pti.DBSyncPrimaryKeyName()) + "` IN " + sIn;
 
-				SQLiteSynchronous = (string)System.Configuration.ConfigurationSettings.AppSettings["SQLiteSynchronous"];
+				SQLiteSynchronous = System.Configuration.ConfigurationSettings.AppSettings["SQLiteSynchronous"];
 
 				if (object.Equals(SQLiteSynchronous, null))
 				{
@@ -596,7 +595,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				string sSQLCopyPart = "SELECT * FROM '" + _TableName + "'";
 				//co nemuzu provest v jedne transakci
 
-				SQLiteSynchronous = (string)System.Configuration.ConfigurationSettings.AppSettings["SQLiteSynchronous"];
+				SQLiteSynchronous = System.Configuration.ConfigurationSettings.AppSettings["SQLiteSynchronous"];
 
 				if (object.Equals(SQLiteSynchronous, null))
 				{
@@ -698,7 +697,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 								//add data
 								string sDataType = ColumnInfos[curr.Value].ColumnDataType.ToLower();
 
-								sbInserts.Append(DB.ColumnSQLStringbyDataType(sDataType, row, (string)curr.Key, DataRowVersion.Current, ref InsertedParams));
+								sbInserts.Append(DB.ColumnSQLStringbyDataType(sDataType, row, curr.Key, DataRowVersion.Current, ref InsertedParams));
 							}
 						}
 
@@ -752,7 +751,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 							//add data
 							string sDataType = ColumnInfos[curr.Value].ColumnDataType.ToLower();
 
-							sbUpdates.Append(DB.ColumnSQLStringbyDataType(sDataType, row, (string)curr.Key, DataRowVersion.Current, ref UpdatedParams));
+							sbUpdates.Append(DB.ColumnSQLStringbyDataType(sDataType, row, curr.Key, DataRowVersion.Current, ref UpdatedParams));
 						}
 
 						sbUpdates.Append(" where `" + PrimaryColumnName + "` = ");
@@ -891,8 +890,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 				try
 				{
 					dc.Fill(ds);
-					DataTable tbl = ds.Tables[0];
-					_datatable = tbl;
+					_datatable = ds.Tables[0];
 				}
 				catch (Exception ex)
 				{
