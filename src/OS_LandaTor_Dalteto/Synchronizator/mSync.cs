@@ -253,8 +253,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator {
             _Table.Datatable_SYNC_Write();
             _Table.Datatable_SYNC_Read();
 
-            Param parClonesFromEvidio = new Param();
-            parClonesFromEvidio = valuesForUpdate;
+            Param parClonesFromEvidio = valuesForUpdate;
 
 
             // The assignment above copies only the reference. Giving valuesForUpdate a new object
