@@ -294,7 +294,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator {
                         {
                             MessageDebug = MessageDebug + " zbývá " + remaining.ToString();
                         }
-                        var sid = valuesForUpdate.GetConditionValue(0, 0, iX);
+                        var sid = valuesForUpdate.GetConditionValue(constiDBEvidio, 0, iX);
                         Param parX = new Param();
                         parX.AddCondition(0, 0, "id", 0, sid);
                         PogTableInfo dbSF = _Table.DBEvidioGenerateEvidioCopyObject();
