@@ -26,8 +26,8 @@ namespace EvraDor.Data
             }
 
             // The password is set through the builder, so it is applied when the connection opens.
-            var connectionBob = new SqliteConnectionStringBuilder(connstring) { Password = dbPass };
-            var connection = new SqliteConnection(connectionBob + "");
+            var connectionStringBuilder = new SqliteConnectionStringBuilder(connstring) { Password = dbPass };
+            var connection = new SqliteConnection(connectionStringBuilder.ConnectionString);
             // The connection is opened here, so EF Core receives it already open and does not open
             // it for each operation; the context owns it and disposes it with itself.
             connection.Open();
