@@ -9,13 +9,13 @@ namespace EvraDor.Data
     class ApplicationDBContext : DbContext
     {
         const bool bSIMPLE = true;
-        string databasefile = "Data Source=local.db";
+        string defaultConnectionString = "Data Source=local.db";
 
         public DbSet<eis_salesorder> LocalSalesOrders { get; set; }
 
         protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
         {
-            string connstring = databasefile;
+            string connstring = defaultConnectionString;
             string dbPass = null;
             // Without SG.Config, the context uses local.db, relative to the working directory,
             // with no password.
