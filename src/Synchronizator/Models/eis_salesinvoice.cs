@@ -25,10 +25,7 @@ namespace EvraDor.Synchronizator.Models
             get { return edit; }
             set
             {
-                EqualityComparer<System.Windows.Input.ICommand> comparer = null;
-                if (comparer == null)
-                    comparer = EqualityComparer<System.Windows.Input.ICommand>.Default;
-                if (comparer.Equals(edit, value))
+                if (EqualityComparer<System.Windows.Input.ICommand>.Default.Equals(edit, value))
                     return;
                 edit = value;
                 OnPropertyChanged(nameof(Edit));
@@ -42,10 +39,7 @@ namespace EvraDor.Synchronizator.Models
             get { return delete; }
             set
             {
-                EqualityComparer<System.Windows.Input.ICommand> comparer = null;
-                if (comparer == null)
-                    comparer = EqualityComparer<System.Windows.Input.ICommand>.Default;
-                if (comparer.Equals(delete, value))
+                if (EqualityComparer<System.Windows.Input.ICommand>.Default.Equals(delete, value))
                     return;
                 delete = value;
                 OnPropertyChanged(nameof(Delete));
@@ -59,10 +53,7 @@ namespace EvraDor.Synchronizator.Models
             get { return send; }
             set
             {
-                EqualityComparer<System.Windows.Input.ICommand> comparer = null;
-                if (comparer == null)
-                    comparer = EqualityComparer<System.Windows.Input.ICommand>.Default;
-                if (comparer.Equals(send, value))
+                if (EqualityComparer<System.Windows.Input.ICommand>.Default.Equals(send, value))
                     return;
                 send = value;
                 OnPropertyChanged(nameof(Send));
