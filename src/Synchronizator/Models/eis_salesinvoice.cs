@@ -72,14 +72,14 @@ namespace EvraDor.Synchronizator.Models
         /// Read-only and derived, so it has no field. Setters of its inputs raise change
         /// notification for it by name.
         /// </summary>
-        public E.SalesInvoiceStatus Status { get { return SalesInvoiceStatusSetter(); } }
+        public E.SalesInvoiceStatus Status { get { return GetSalesInvoiceStatus(); } }
         /// <summary>
         /// Paid wins over any date: a paid invoice is Paid even when DateDue is past. An unpaid
         /// invoice is late only once DateDue is before today's date, so an invoice due today is
         /// still Unpaid. Because the result depends on DateTime.Today, it can change at midnight
         /// without any property-changed event being raised.
         /// </summary>
-        private E.SalesInvoiceStatus SalesInvoiceStatusSetter()
+        private E.SalesInvoiceStatus GetSalesInvoiceStatus()
         {
             if (Paid)
                 return E.SalesInvoiceStatus.Paid;
