@@ -110,14 +110,14 @@ namespace EvraDor.Synchronizator.Models
         /// <summary>
         /// Derived and read-only, with no backing field.
         /// </summary>
-        public int DaysToPay { get => SalesInvoiceDaysToPaySetter(); }
+        public int DaysToPay { get => GetDaysToPay(); }
 
         /// <summary>
         /// Math.Abs gives the distance to the due date in whole days without its sign. For example,
         /// due in 5 days gives 5, and due 3 days ago also gives 3. Only Status tells which case
         /// applies. A paid invoice gives 0.
         /// </summary>
-        private int SalesInvoiceDaysToPaySetter()
+        private int GetDaysToPay()
         {
             if (Status == E.SalesInvoiceStatus.Unpaid || Status == E.SalesInvoiceStatus.UnpaidLate)
                 return Math.Abs((DateDue - DateTime.Today).Days);
