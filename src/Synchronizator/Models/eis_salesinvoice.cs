@@ -13,7 +13,7 @@ namespace EvraDor.Synchronizator.Models
         private long eis_salesinvoiceID;
         private bool paid;
         private string voucherNr;
-        private DateTime dateCreate;
+        private DateTime dateCreated;
         private DateTime dateDue;
         private decimal totalAmountVat;
 
@@ -97,7 +97,7 @@ namespace EvraDor.Synchronizator.Models
 
         public string VoucherNr { get => voucherNr; set { if (String.Equals(voucherNr, value, System.StringComparison.Ordinal)) return; voucherNr = value; OnPropertyChanged(nameof(VoucherNr)); } }
 
-        public DateTime DateCreated { get => dateCreate; set { if (DateTime.Equals(dateCreate, value)) return; dateCreate = value; OnPropertyChanged(nameof(DateCreated)); } }
+        public DateTime DateCreated { get => dateCreated; set { if (DateTime.Equals(dateCreated, value)) return; dateCreated = value; OnPropertyChanged(nameof(DateCreated)); } }
 
         /// <summary>
         /// As with Paid, Status and DaysToPay are derived from DateDue and must be re-notified when
