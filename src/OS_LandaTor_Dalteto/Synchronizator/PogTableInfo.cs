@@ -730,7 +730,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                             {
                                 if (DBEvidioColumnNamesCamel.ContainsKey(lst[i].Name))
                                 {
-                                    // DATE and DATETIME cells go through SGU.formatDateTime; if
+                                    // DATE and DATETIME cells go through SGU.parseDateTime; if
                                     // that throws, the error is reported as code -51 together with
                                     // the raw text, so the bad value can be traced.
                                     if ((DBEvidioColumnInfos[DBEvidioColumnNamesCamel[lst[i].Name]].ColumnDataType == "DATETIME") || (DBEvidioColumnInfos[DBEvidioColumnNamesCamel[lst[i].Name]].ColumnDataType == "DATE"))
@@ -738,7 +738,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
                                         String sCell = lst[i].FirstChild.InnerText;
                                         try
                                         {
-                                            actrow[DBEvidioColumnInfos[DBEvidioColumnNamesCamel[lst[i].Name]].ColumnName] = SGU.formatDateTime(sCell).ToString();
+                                            actrow[DBEvidioColumnInfos[DBEvidioColumnNamesCamel[lst[i].Name]].ColumnName] = SGU.parseDateTime(sCell).ToString();
                                         }
                                         catch (Exception ex)
                                         {

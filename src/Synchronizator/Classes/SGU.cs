@@ -11,7 +11,7 @@ namespace EvraDor.Synchronizator.Classes {
 				_datetime = "";
 			}
 
-			DateTime dt = formatDateTime(_datetime);
+			DateTime dt = parseDateTime(_datetime);
 			if (dt == new DateTime()) {
 				_datetime = _newNullDateTime;
 			} else {
@@ -21,7 +21,7 @@ namespace EvraDor.Synchronizator.Classes {
 			return _datetime;
 		}
 
-		public static DateTime formatDateTime(String _datetime) {
+		public static DateTime parseDateTime(String _datetime) {
 			if (_datetime == "" || _datetime == "0000-00-00 00:00:00" || _datetime == "0000-00-00") {
 				return new DateTime();
 			} else {
