@@ -63,7 +63,7 @@ namespace EvraDor.Synchronizator.Classes {
 			return true;
 		}
 
-		private static bool ValidateX(PogTableInfo pti, SE.ValidateExecute todo) {
+		private static bool ShouldValidate(PogTableInfo pti, SE.ValidateExecute todo) {
 			if (todo == SE.ValidateExecute.FULL) {
 				return true;
 			}
@@ -101,7 +101,7 @@ namespace EvraDor.Synchronizator.Classes {
 			}
 
 			foreach (PogTableInfo _pti in ExistujiciTabulky.Values) {
-				if (ValidateX(_pti, todo)) {
+				if (ShouldValidate(_pti, todo)) {
 					PogFiles.POGFileInitParameters(_pti);
 
 					if (_pti.SyncType == SE.SyncType.Synced && DB.SQLiteValidateTable(SE.ValidatorMode.SYNC, _pti) > 0) {
