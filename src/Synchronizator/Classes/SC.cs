@@ -123,13 +123,13 @@ namespace EvraDor.Synchronizator.Classes {
 			}
 
 			if (bdeletedatabases) {
-				TryDestructDatabases();
+				TryDeleteDatabases();
 			}
 
 			return true;
 		}
 
-		private static void TryDestructDatabases() {
+		private static void TryDeleteDatabases() {
 			try {
 				File.Delete(SG.Config.Private.getDBFullPath());
 			} catch (Exception) {
