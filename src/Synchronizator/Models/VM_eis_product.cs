@@ -136,7 +136,7 @@ namespace EvraDor.Synchronizator.Models
 
        
 
-        public void MarkInBasketIfDiferent(bool SetState)
+        public void MarkInBasketIfDifferent(bool SetState)
         {
             // Writes the bit in place on the existing array. This does not go through the
             // ProductFilterFlags setter, so no property change is raised from here.
@@ -430,7 +430,7 @@ namespace EvraDor.Synchronizator.Models
                             basketRemoveTimer.Stop();
                             basketRemoveTimer = null;
                         }
-                        MarkInBasketIfDiferent(true);
+                        MarkInBasketIfDifferent(true);
                     }
                     if (value == 0 && _OrderQty > 0)
                     {
@@ -452,7 +452,7 @@ namespace EvraDor.Synchronizator.Models
                                 VM_eis_product prod = DI.DI.VM_APP.AllProducts.Where(x => x.eis_productid == this.eis_productid).FirstOrDefault();
                                 if (prod.OrderQty == 0)
                                 {
-                                    prod.MarkInBasketIfDiferent(false);
+                                    prod.MarkInBasketIfDifferent(false);
                                 }
                             };
                         basketRemoveTimer.Start();
