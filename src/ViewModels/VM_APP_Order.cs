@@ -162,7 +162,7 @@ namespace EvraDor.ViewModels {
                 {
                     // The item is cast to VM_eis_product, so the view must hold only that type or
                     // filtering throws.
-                    fultext = item => { return ((VM_eis_product)item).Name.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase) || ((VM_eis_product)item).Name.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase) || ((VM_eis_product)item).getDesciption.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase); };
+                    fultext = item => { return ((VM_eis_product)item).Name.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase) || ((VM_eis_product)item).Name.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase) || ((VM_eis_product)item).DescriptionText.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase); };
                 }
 
                

@@ -468,7 +468,7 @@ namespace EvraDor.ViewModels
                     fultext = item => ((VM_eis_product)item).Name.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase)
                 || ((VM_eis_product)item).VoucherNr.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase)
                 || ((VM_eis_product)item).BarCode.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase)
-                || ((VM_eis_product)item).getDesciption.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase);
+                || ((VM_eis_product)item).DescriptionText.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase);
                 }
 
                 if (Filter_CategoryId > 0)

@@ -271,7 +271,7 @@ namespace EvraDor.Synchronizator.Models
 
         #endregion "Flags================================================================================="
         #region "Description" 
-        public string getDesciption
+        public string DescriptionText
         {
             get
             {
@@ -386,9 +386,9 @@ namespace EvraDor.Synchronizator.Models
                 if (m_DescriptionID != value)
                 {
                     m_DescriptionID = value;
-                    // getDesciption is computed from DescriptionID, so its notification is raised
+                    // DescriptionText is computed from DescriptionID, so its notification is raised
                     // here for bindings to refresh.
-                    OnPropertyChanged(nameof(getDesciption));
+                    OnPropertyChanged(nameof(DescriptionText));
                     OnPropertyChanged(nameof(DescriptionID));
                 }
             }
