@@ -88,7 +88,7 @@ namespace EvraDor.Synchronizator.Classes {
 				if (resource.Key.ToString().Contains("class_")) {
 					_tableCount++;
 
-					PogTableInfo pti = new PogTableInfo(LC.getTable((string)resource.Key.ToString().Replace("class_", "")));
+					PogTableInfo pti = new PogTableInfo(LC.getTable(resource.Key.ToString().Replace("class_", "")));
 
 					if (!ExistujiciTabulky.ContainsKey(pti.Table)) {
 						ExistujiciTabulky.Add(pti.Table, pti);
