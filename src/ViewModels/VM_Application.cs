@@ -1053,13 +1053,13 @@ namespace EvraDor.ViewModels
             OrderSumWihoutVAT = OrderSumBaseLow + OrderSumBaseZero + OrderSumBaseBase;
 
             Boolean bAddTransport = false;
-            Boolean bianryTransport = false;
+            Boolean bTransportToPay = false;
             String sDopravaMessage = "";
             // The free-delivery threshold applies only to the two delivered options. CustomerOwn
             // clears the message and both transport flags.
             if (OrderDelivery == SalesOrderDelivery.Landator || OrderDelivery == SalesOrderDelivery.Spedice)
             {
-                bianryTransport = true;
+                bTransportToPay = true;
                 // A net total of at least OrderMinimalAmount (1500) means free transport. At 1200
                 // the message reads that 300.00 Kč remains. An empty cart, where the total is 0,
                 // shows no message and adds no transport.
@@ -1081,8 +1081,8 @@ namespace EvraDor.ViewModels
             if (OrderTransportAdded!=bAddTransport)
                 OrderTransportAdded = bAddTransport;
 
-            if (OrderTransportToPay != bianryTransport)
-                OrderTransportToPay = bianryTransport;
+            if (OrderTransportToPay != bTransportToPay)
+                OrderTransportToPay = bTransportToPay;
 
             if (OrderDeliveryPriceText!= sDopravaMessage)
                 OrderDeliveryPriceText = sDopravaMessage;
