@@ -402,18 +402,18 @@ namespace EvraDor.ViewModels
             }
         }
 
-        VM_CategoryList_base _mCategorySelectedyVar;
+        VM_CategoryList_base _mCategorySelected;
         public VM_CategoryList_base CategorySelected
         {
             get
             {
-                return _mCategorySelectedyVar;
+                return _mCategorySelected;
             }
             set
             {
-                if (Equals(_mCategorySelectedyVar, value)) { return; }
+                if (Equals(_mCategorySelected, value)) { return; }
 
-                _mCategorySelectedyVar = value;
+                _mCategorySelected = value;
                 OnPropertyChanged($"CategorySelected");
 
                 // CategorySelected is read back here, so assigning null throws on .id.
