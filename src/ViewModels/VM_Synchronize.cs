@@ -314,10 +314,10 @@ namespace EvraDor.ViewModels
             var DownloadedTables = new Dictionary<APP_TABLES, int>();
             int iLastCount = -1;
             DB.SyncStatus = SyncStatusType.Corrupt;
-            int iDecimal = ToDoTables.Count;
+            int iTableCount = ToDoTables.Count;
             // Integer step per table, e.g. 3 tables give 33, so progress peaks at 99 before the
             // end. An empty table set divides by zero.
-            int iAdd = 100 / iDecimal;
+            int iAdd = 100 / iTableCount;
             Progress = 0;
             int i = 0;
             while (DownloadedTables.Count != ToDoTables.Count
