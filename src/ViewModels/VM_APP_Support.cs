@@ -27,7 +27,7 @@ namespace EvraDor.ViewModels
 
         public VM_APP_Support()
         {
-            var desiginMode = LicenseManager.UsageMode == LicenseUsageMode.Designtime;
+            var designMode = LicenseManager.UsageMode == LicenseUsageMode.Designtime;
         }
     }
 }

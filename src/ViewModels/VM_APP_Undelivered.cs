@@ -7,7 +7,7 @@ namespace EvraDor.ViewModels
         /// </summary>
         public VM_APP_Undelivered()
         {
-            var desiginMode = System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime;
+            var designMode = System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime;
         }
     }
 }

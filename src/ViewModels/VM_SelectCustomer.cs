@@ -24,7 +24,7 @@ namespace EvraDor.ViewModels
         /// </summary>
         public VM_SelectCustomer()
         {
-            var desiginMode = LicenseManager.UsageMode == LicenseUsageMode.Designtime;
+            var designMode = LicenseManager.UsageMode == LicenseUsageMode.Designtime;
             ReFill();
             SelectUserCommand = new RelayCommand(async () => await _SelectUserCommand());
         }

@@ -59,9 +59,9 @@ namespace EvraDor.ViewModels
         DispatcherTimer _timer = new DispatcherTimer();
         public VM_Synchronize()
         {
-            var desiginMode = LicenseManager.UsageMode == LicenseUsageMode.Designtime;
+            var designMode = LicenseManager.UsageMode == LicenseUsageMode.Designtime;
             // Skips the timer in the designer so no synchronization starts at design time.
-            if (!desiginMode)
+            if (!designMode)
             {
                 SetTimerInterrupts();
             }
