@@ -1440,11 +1440,11 @@ namespace EvraDor.ViewModels
         {
             get
             {
-                return SetDisplayCustomer();
+                return GetDisplayCustomer();
             }
         }
 
-        private String SetDisplayCustomer()
+        private String GetDisplayCustomer()
         {
             if(isLandatorUser)
             {
