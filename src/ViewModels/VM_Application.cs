@@ -1462,10 +1462,10 @@ namespace EvraDor.ViewModels
         {
             get
             {
-                return SetDisplayUser();
+                return GetDisplayUser();
             }
         }
-        private String SetDisplayUser()
+        private String GetDisplayUser()
         {
             if (isLandatorUser)
             {
