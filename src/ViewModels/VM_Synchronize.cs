@@ -80,19 +80,19 @@ namespace EvraDor.ViewModels
         private async void OnTimerTick(object? sender, EventArgs e)
         {
             _timer.IsEnabled = false;
-            await ExecuceSynchronizeAsync();
+            await ExecuteSynchronizeAsync();
         }
 
         public async Task SynchronizeAsync()
         {
-            await Task.Run(() => ExecuceSynchronizeAsync());
+            await Task.Run(() => ExecuteSynchronizeAsync());
         }
 
         /// <summary>
         /// Two paths: with a selected user only that user's individual data is synced; without one,
         /// activation is checked and the shared data is synced.
         /// </summary>
-        public async Task ExecuceSynchronizeAsync()
+        public async Task ExecuteSynchronizeAsync()
         {
             await RunCommandAsync(() => SynchronizationIsRunning, async () =>
             {
