@@ -260,7 +260,7 @@ namespace EvraDor.ViewModels
         /// Maps a sync mode to the tables to download; tables with SyncType.Local are never
         /// included, and the bool values are unused.
         /// </summary>
-        private Dictionary<APP_TABLES, bool> SetToSyncTable(SyncExecute _syncToExecute)
+        private Dictionary<APP_TABLES, bool> GetTablesToSync(SyncExecute _syncToExecute)
         {
             var ret = new Dictionary<APP_TABLES, bool>();
             foreach (KeyValuePair<APP_TABLES, PogTableInfo> existujiciTabulka in SG.ExistujiciTabulky)
@@ -310,7 +310,7 @@ namespace EvraDor.ViewModels
         /// </summary>
         private async Task downloadAll(SyncExecute _syncToExecute)
         {
-            var ToDoTables = SetToSyncTable(_syncToExecute);
+            var ToDoTables = GetTablesToSync(_syncToExecute);
             var DownloadedTables = new Dictionary<APP_TABLES, int>();
             int iLastCount = -1;
             DB.SyncStatus = SyncStatusType.Corrupt;
