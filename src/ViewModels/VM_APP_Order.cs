@@ -139,7 +139,7 @@ namespace EvraDor.ViewModels {
 
                 // Every part starts as accept-all, so any part left unset does not narrow the
                 // result.
-                Predicate<object> fultext = item => { return true; };
+                Predicate<object> fulltext = item => { return true; };
 
                 Predicate<object> FilterBit00 = item => { return true; };
                 Predicate<object> FilterBit01 = item => { return true; };
@@ -162,7 +162,7 @@ namespace EvraDor.ViewModels {
                 {
                     // The item is cast to VM_eis_product, so the view must hold only that type or
                     // filtering throws.
-                    fultext = item => { return ((VM_eis_product)item).Name.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase) || ((VM_eis_product)item).Name.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase) || ((VM_eis_product)item).DescriptionText.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase); };
+                    fulltext = item => { return ((VM_eis_product)item).Name.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase) || ((VM_eis_product)item).Name.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase) || ((VM_eis_product)item).DescriptionText.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase); };
                 }
 
                
@@ -182,7 +182,7 @@ namespace EvraDor.ViewModels {
 
                 
                     
-                    fultext.Invoke(f) &&
+                    fulltext.Invoke(f) &&
                     FilterBit00.Invoke(f) &&
                     FilterBit01.Invoke(f) &&
                     FilterBit02.Invoke(f) &&

@@ -444,7 +444,7 @@ namespace EvraDor.ViewModels
 
             if (!Equals(Products, null))
             {
-                Predicate<object> fultext = item => true;
+                Predicate<object> fulltext = item => true;
                 Predicate<object> category = item => true;
                 Predicate<object> FilterBit00 = item => true;
                 Predicate<object> FilterBit01 = item => true;
@@ -465,7 +465,7 @@ namespace EvraDor.ViewModels
                 if (!Equals(Filter_Fulltext, null))
                 {
 
-                    fultext = item => ((VM_eis_product)item).Name.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase)
+                    fulltext = item => ((VM_eis_product)item).Name.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase)
                 || ((VM_eis_product)item).VoucherNr.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase)
                 || ((VM_eis_product)item).BarCode.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase)
                 || ((VM_eis_product)item).DescriptionText.ComplexContains(Filter_Fulltext, StringComparison.CurrentCultureIgnoreCase);
@@ -495,7 +495,7 @@ namespace EvraDor.ViewModels
 
                 // All predicates are combined with &&, so a product must pass every enabled
                 // criterion, and evaluation stops at the first failing one.
-                Predicate<Object> combinedFilter = (Object f) => fultext(f)
+                Predicate<Object> combinedFilter = (Object f) => fulltext(f)
                             && category(f)
                             && FilterBit00(f)
                             && FilterBit01(f)
