@@ -527,38 +527,38 @@ namespace EvraDor.ViewModels
         public void SaveSelectedAsNewAndCleanUp()
         {
 
-            eis_salesorder _newORd;
-            if (SaveSelected(Order01, out _newORd))
+            eis_salesorder newOrd;
+            if (SaveSelected(Order01, out newOrd))
             {
-                Order01 = _newORd;
+                Order01 = newOrd;
                 SetActiveAndRecalc();
                 ReCalcOrder();
                 return;
             }
-            if (SaveSelected(Order02, out _newORd))
+            if (SaveSelected(Order02, out newOrd))
             {
-                Order02 = _newORd;
+                Order02 = newOrd;
                 SetActiveAndRecalc();
                 ReCalcOrder();
                 return;
             }
-            if (SaveSelected(Order03, out _newORd))
+            if (SaveSelected(Order03, out newOrd))
             {
-                Order03 = _newORd;
+                Order03 = newOrd;
                 SetActiveAndRecalc();
                 ReCalcOrder();
                 return;
             }
-            if (SaveSelected(Order04, out _newORd))
+            if (SaveSelected(Order04, out newOrd))
             {
-                Order04 = _newORd;
+                Order04 = newOrd;
                 SetActiveAndRecalc();
                 ReCalcOrder();
                 return;
             }
-            if (SaveSelected(Order05, out _newORd))
+            if (SaveSelected(Order05, out newOrd))
             {
-                Order05 = _newORd;
+                Order05 = newOrd;
                 SetActiveAndRecalc();
                 ReCalcOrder();
                 return;
@@ -582,11 +582,11 @@ namespace EvraDor.ViewModels
         /// <summary>
         /// Turns the selected draft cart into a finished order under a new LocalId, saves it and
         /// queues it for sending. The slot's old LocalId is then reused for a fresh empty draft.
-        /// Returns false, with _newORd null, when the cart is not selected.
+        /// Returns false, with newOrd null, when the cart is not selected.
         /// </summary>
-        private Boolean SaveSelected(eis_salesorder ord,out eis_salesorder _newORd)
+        private Boolean SaveSelected(eis_salesorder ord,out eis_salesorder newOrd)
         {
-            _newORd = null;
+            newOrd = null;
             if (ord.isSelected)
             {
                 // The page's choice, as SaveNeeded stores it
@@ -674,14 +674,14 @@ namespace EvraDor.ViewModels
 
 
                 //Ulozim jako novou rozpracovanou objednavku
-                _newORd = new eis_salesorder() { LocalId = iCurrent,isSelected=true,Delivery = ord.Delivery,Payment=ord.Payment,NoteInt = JsonConvert.SerializeObject(new LocalOrderNoteInt()),Status = SalesOrderStatus.Saved,ExtId_DeliveryAddress="",ExtId_Warehouse="" };
+                newOrd = new eis_salesorder() { LocalId = iCurrent,isSelected=true,Delivery = ord.Delivery,Payment=ord.Payment,NoteInt = JsonConvert.SerializeObject(new LocalOrderNoteInt()),Status = SalesOrderStatus.Saved,ExtId_DeliveryAddress="",ExtId_Warehouse="" };
                 try
                 {
                     using (ApplicationDBContext dc = new ApplicationDBContext())
                     {
                         // Update on an entity whose key is already set overwrites the existing
                         // slot row instead of inserting a new one.
-                        dc.Update(_newORd);
+                        dc.Update(newOrd);
                         dc.SaveChanges();
                     }
                 }
