@@ -251,7 +251,7 @@ namespace EvraDor.ViewModels
         /// Skips GoToPage when the target is already the current page, so clicking the active menu
         /// item again does not reload it.
         /// </summary>
-        private void switchpageifdiferent(ApplicationPage _page)
+        private void SwitchPageIfDifferent(ApplicationPage _page)
         {
             if (DI.DI.VM_APP.CurrentPage != _page)
                 DI.DI.VM_APP.GoToPage(_page);
@@ -261,7 +261,7 @@ namespace EvraDor.ViewModels
         /// </summary>
         public async Task ToOrderCommandAsync()
         {
-            switchpageifdiferent(ApplicationPage.APP_Order);
+            SwitchPageIfDifferent(ApplicationPage.APP_Order);
             await Task.Delay(1);
 
         }
@@ -270,7 +270,7 @@ namespace EvraDor.ViewModels
         /// </summary>
         public async Task ToOrdersCommandAsync()
         {
-            switchpageifdiferent(ApplicationPage.APP_Orders);
+            SwitchPageIfDifferent(ApplicationPage.APP_Orders);
             await Task.Delay(1);
 
         }
@@ -279,7 +279,7 @@ namespace EvraDor.ViewModels
         /// </summary>
         public async Task ToContactsCommandAsync()
         {
-            switchpageifdiferent(ApplicationPage.APP_Contacts);
+            SwitchPageIfDifferent(ApplicationPage.APP_Contacts);
             await Task.Delay(1);
 
         }
@@ -288,31 +288,31 @@ namespace EvraDor.ViewModels
         /// </summary>
         public async Task ToInvoicesCommandAsync()
         {
-            switchpageifdiferent(ApplicationPage.APP_Invoices);
+            SwitchPageIfDifferent(ApplicationPage.APP_Invoices);
             await Task.Delay(1);
 
         }
         public async Task ToRewardsCommandAsync()
         {
-            switchpageifdiferent(ApplicationPage.APP_Rewards);
+            SwitchPageIfDifferent(ApplicationPage.APP_Rewards);
             await Task.Delay(1);
 
         }
         public async Task ToSortimentCommandAsync()
         {
-            switchpageifdiferent(ApplicationPage.APP_Sortiment);
+            SwitchPageIfDifferent(ApplicationPage.APP_Sortiment);
             await Task.Delay(1);
 
         }
         public async Task ToSuportCommandAsync()
         {
-            switchpageifdiferent(ApplicationPage.APP_Support);
+            SwitchPageIfDifferent(ApplicationPage.APP_Support);
             await Task.Delay(1);
 
         }
         public async Task ToUndeliveredCommandAsync()
         {
-            switchpageifdiferent(ApplicationPage.APP_Undelivered);
+            SwitchPageIfDifferent(ApplicationPage.APP_Undelivered);
             await Task.Delay(1);
 
         }
