@@ -194,9 +194,9 @@ namespace EvraDor.HUB
 
             // Chunks are collected per dataID; the file is written only after isDone reports the
             // set complete.
-            DI.DI.VM_APP.DOWLOADED_DATAIDS.ReceiveDataIDChunk(dataID, part, Last, data);
+            DI.DI.VM_APP.DOWNLOADED_DATAIDS.ReceiveDataIDChunk(dataID, part, Last, data);
 
-            if (DI.DI.VM_APP.DOWLOADED_DATAIDS.isDone(dataID) == true)
+            if (DI.DI.VM_APP.DOWNLOADED_DATAIDS.isDone(dataID) == true)
             {
                 // dataID may hold subfolders, so the target directory is created before storing.
                 string p = Path.GetDirectoryName(sImg);
@@ -205,7 +205,7 @@ namespace EvraDor.HUB
                     Directory.CreateDirectory(p);
                 }
 
-                DI.DI.VM_APP.DOWLOADED_DATAIDS.StoreAndRemove_DataID(dataID, sImg);
+                DI.DI.VM_APP.DOWNLOADED_DATAIDS.StoreAndRemove_DataID(dataID, sImg);
 
             }
         }

@@ -71,7 +71,7 @@ namespace EvraDor.ViewModels
         #endregion Public Variables
 
         #region Private Variables
-        public DataReceiver DOWLOADED_DATAIDS = new DataReceiver();
+        public DataReceiver DOWNLOADED_DATAIDS = new DataReceiver();
         private String? _App_Error = "";
         private Dictionary<int,myVatCode>? dcNastaveniDPH = null;
         private Dictionary<int, myWarehouse>? dcNastaveniWarehouse = null;
