@@ -124,16 +124,16 @@ namespace EvraDor.ViewModels
             }
         }
 
-        private ICommand _ToSuportCommand;
-        public ICommand ToSuportCommand
+        private ICommand _ToSupportCommand;
+        public ICommand ToSupportCommand
         {
-            get => _ToSuportCommand;
+            get => _ToSupportCommand;
             set
             {
-                if (object.Equals(_ToSuportCommand, value))
+                if (object.Equals(_ToSupportCommand, value))
                     return;
-                _ToSuportCommand = value;
-                OnPropertyChanged(nameof(ToSuportCommand));
+                _ToSupportCommand = value;
+                OnPropertyChanged(nameof(ToSupportCommand));
             }
         }
 
@@ -213,7 +213,7 @@ namespace EvraDor.ViewModels
             ToInvoicesCommand = new RelayCommand(async () => await ToInvoicesCommandAsync());
             ToRewardsCommand = new RelayCommand(async () => await ToRewardsCommandAsync());
             ToSortimentCommand = new RelayCommand(async () => await ToSortimentCommandAsync());
-            ToSuportCommand = new RelayCommand(async () => await ToSuportCommandAsync());
+            ToSupportCommand = new RelayCommand(async () => await ToSupportCommandAsync());
             ToUndeliveredCommand = new RelayCommand(async () => await ToUndeliveredCommandAsync());
 
             // The Dev commands default to a one-millisecond delay and do nothing else; a page opts
@@ -304,7 +304,7 @@ namespace EvraDor.ViewModels
             await Task.Delay(1);
 
         }
-        public async Task ToSuportCommandAsync()
+        public async Task ToSupportCommandAsync()
         {
             SwitchPageIfDifferent(ApplicationPage.APP_Support);
             await Task.Delay(1);
