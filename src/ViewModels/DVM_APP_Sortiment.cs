@@ -169,17 +169,17 @@ namespace EvraDor.ViewModels
         }
 
         /// <summary>
-        /// Sort and filter options start visible.
+        /// The parameters start visible.
         /// </summary>
-        private bool _showsortoptions = true;
+        private bool _parametersVisible = true;
 
         public bool ParametersVisible
         {
-            get { return _showsortoptions; }
+            get { return _parametersVisible; }
             set
             {
-                if (_showsortoptions == value) return;
-                _showsortoptions = value;
+                if (_parametersVisible == value) return;
+                _parametersVisible = value;
                 OnPropertyChanged();
             }
         }
