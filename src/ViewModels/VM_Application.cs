@@ -520,7 +520,7 @@ namespace EvraDor.ViewModels
         }
 
         /// <summary>
-        /// Only the first selected slot, in order 01..05, is finished. SetActiveAndRecalc then
+        /// Only the first selected slot, in order 01..05, is finished. SetSelectedOrderAsActive then
         /// loads the now empty draft into the product quantities, and ReCalcOrder reruns the
         /// totals.
         /// </summary>
@@ -531,35 +531,35 @@ namespace EvraDor.ViewModels
             if (SaveSelected(Order01, out newOrd))
             {
                 Order01 = newOrd;
-                SetActiveAndRecalc();
+                SetSelectedOrderAsActive();
                 ReCalcOrder();
                 return;
             }
             if (SaveSelected(Order02, out newOrd))
             {
                 Order02 = newOrd;
-                SetActiveAndRecalc();
+                SetSelectedOrderAsActive();
                 ReCalcOrder();
                 return;
             }
             if (SaveSelected(Order03, out newOrd))
             {
                 Order03 = newOrd;
-                SetActiveAndRecalc();
+                SetSelectedOrderAsActive();
                 ReCalcOrder();
                 return;
             }
             if (SaveSelected(Order04, out newOrd))
             {
                 Order04 = newOrd;
-                SetActiveAndRecalc();
+                SetSelectedOrderAsActive();
                 ReCalcOrder();
                 return;
             }
             if (SaveSelected(Order05, out newOrd))
             {
                 Order05 = newOrd;
-                SetActiveAndRecalc();
+                SetSelectedOrderAsActive();
                 ReCalcOrder();
                 return;
             }
@@ -736,7 +736,7 @@ namespace EvraDor.ViewModels
             }
             return false;
         }
-        public void SetActiveAndRecalc()
+        public void SetSelectedOrderAsActive()
         {
             if (SetOrderAsActiveIfSelected(Order01))
                 return;

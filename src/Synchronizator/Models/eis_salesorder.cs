@@ -128,7 +128,7 @@ namespace EvraDor.Synchronizator.Models
             {
                 EvraDor.DI.DI.VM_APP.SaveSelectedAndDeselect();
                 this.isSelected = true;
-                EvraDor.DI.DI.VM_APP.SetActiveAndRecalc();
+                EvraDor.DI.DI.VM_APP.SetSelectedOrderAsActive();
                 EvraDor.DI.DI.VM_APP.ReCalcOrder();
                 EvraDor.DI.DI.VM_ORD.setFilter();
             }
