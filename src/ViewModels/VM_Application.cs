@@ -466,7 +466,7 @@ namespace EvraDor.ViewModels
 
         private Boolean DoSendOrder()
         {
-            Boolean bRecalled = false;
+            Boolean bPending = false;
             // Picks one order per tick among Saved and AwaitingSendResponse. Ordering by
             // lastSendTry ascending puts the least recently tried order first, and the stamp below
             // is set before sending, so the pending orders take turns, one per tick.
@@ -476,7 +476,7 @@ namespace EvraDor.ViewModels
                 // True means at least one order was pending on this call. The timer stops only
                 // when this returns false, so a send that throws or never gets an answer keeps the
                 // timer running.
-                bRecalled = true;
+                bPending = true;
                 var ord = ords[0];
                 ord.lastSendTry = DateTime.Now;
 
@@ -516,7 +516,7 @@ namespace EvraDor.ViewModels
                 }
 
             }
-            return bRecalled;
+            return bPending;
         }
 
         /// <summary>
