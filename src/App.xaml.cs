@@ -124,12 +124,12 @@ namespace EvraDor
 
             bool firstApplicationInstance = false;
 
-            // Stored on VM_APP.m, so the mutex stays referenced while the app runs.
-            DI.DI.VM_APP.m = new System.Threading.Mutex(false, sExeDebugGuid, out firstApplicationInstance);
+            // Stored on VM_APP.SingleInstanceMutex, so the mutex stays referenced while the app runs.
+            DI.DI.VM_APP.SingleInstanceMutex = new System.Threading.Mutex(false, sExeDebugGuid, out firstApplicationInstance);
 
             // Waits up to 20 seconds. A timeout shows the error page with the "already running"
             // message.
-            if (!DI.DI.VM_APP.m.WaitOne(20000))
+            if (!DI.DI.VM_APP.SingleInstanceMutex.WaitOne(20000))
             {
                 Error = true;
                 DI.DI.VM_APP.App_Error = "Jedna aplikace je už spuštěná!";

@@ -67,7 +67,7 @@ namespace EvraDor.ViewModels
         #endregion Public ViewModels
 
         #region Public Variables
-        public System.Threading.Mutex m;
+        public System.Threading.Mutex SingleInstanceMutex;
         #endregion Public Variables
 
         #region Private Variables

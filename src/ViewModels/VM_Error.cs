@@ -67,7 +67,7 @@ namespace EvraDor.ViewModels
         private void RestartOrReset(bool bReset)
         {
 
-            DI.DI.VM_APP.m.ReleaseMutex();
+            DI.DI.VM_APP.SingleInstanceMutex.ReleaseMutex();
             ProcessStartInfo Info = new ProcessStartInfo();
             // cmd waits about one second via choice and then starts the program's executable
             // again, giving this process time to be killed first.
