@@ -216,14 +216,14 @@ namespace EvraDor.ViewModels
         /// </summary>
         private Dictionary<int, BitArray> addParents(Dictionary<int, List<int>> ProdToCategories, Dictionary<int, List<int>> CatToCategories)
         {
-            Dictionary<int, BitArray> newdictionary = new Dictionary<int, BitArray>();
+            Dictionary<int, BitArray> ProductToParents = new Dictionary<int, BitArray>();
             //zpracovani produktovych nazvu
             foreach (var prod in ProdToCategories)
             {
                 // Each product key first gets an empty vector; this entry is replaced by the
                 // filled vector at the end of the loop.
-                if (!newdictionary.ContainsKey(prod.Key))
-                    newdictionary.Add(prod.Key, new BitArray(256)); //predpoklad je, ze kazdy z produktu bude mit alespon jednu priznakovou flagu
+                if (!ProductToParents.ContainsKey(prod.Key))
+                    ProductToParents.Add(prod.Key, new BitArray(256)); //predpoklad je, ze kazdy z produktu bude mit alespon jednu priznakovou flagu
                 //ziskani bitmapoweho vectoru z jednotlivych id
                 BitArray bitarray = new BitArray(256);
                 foreach (var category in ProdToCategories[prod.Key])
@@ -240,9 +240,9 @@ namespace EvraDor.ViewModels
                     }
                 }
                 //to cim produkty jsou
-                newdictionary[prod.Key] = bitarray;
+                ProductToParents[prod.Key] = bitarray;
             }
-            return newdictionary;
+            return ProductToParents;
         }
 
         /// <summary>
