@@ -230,13 +230,13 @@ namespace EvraDor.ViewModels
                 {
                     if (IDtoBit.ContainsKey(category))
                         bitarray.Set(IDtoBit[category], true); //ziskani id categorie se ziska id bitu priznaku v poli u produktu
-                    // Only one level of children is expanded here; the children of a child
-                    // category are not followed.
+                    // The category's parents are marked too; the list already holds every
+                    // ancestor, so nothing is followed further.
                     if (CatToCategories.ContainsKey(category))
                     {
-                        foreach (var childItem in CatToCategories[category])
-                            if (IDtoBit.ContainsKey(childItem)) //child indexy co nejsou produktove oznacuji filtracni kategorii
-                                bitarray.Set(IDtoBit[childItem], true);
+                        foreach (var parentId in CatToCategories[category])
+                            if (IDtoBit.ContainsKey(parentId)) //child indexy co nejsou produktove oznacuji filtracni kategorii
+                                bitarray.Set(IDtoBit[parentId], true);
                     }
                 }
                 //to cim produkty jsou
