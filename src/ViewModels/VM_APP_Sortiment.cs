@@ -839,14 +839,14 @@ namespace EvraDor.ViewModels
             await Task.Delay(1);
         }
 
-        public void FillTree(out Dictionary<int, List<int>> IDToCategory)
+        public void FillTree(out Dictionary<int, List<int>> IDToParentCategory)
         {
-            IDToCategory = new Dictionary<int, List<int>>();
+            IDToParentCategory = new Dictionary<int, List<int>>();
             try
             {
-                // Any database error is shown, leaving Categories unchanged and IDToCategory
+                // Any database error is shown, leaving Categories unchanged and IDToParentCategory
                 // empty; IDtoBit is then whatever the failed call left in it.
-                Categories = DB.getCategoriesOBJ(DBType.PRIVATE_DATA, out IDtoBit, out IDToCategory);
+                Categories = DB.getCategoriesOBJ(DBType.PRIVATE_DATA, out IDtoBit, out IDToParentCategory);
             }
             catch (Exception ex)
             {
