@@ -872,14 +872,14 @@ namespace EvraDor.ViewModels
         }
 
 
-        public void FillProducts(Dictionary<int, List<int>> IDToParentCategor)
+        public void FillProducts(Dictionary<int, List<int>> IDToParentCategory)
         {
             Dictionary<int, List<int>> eisproductCategories = DB.get_eis_product_categories(DBType.PRIVATE_DATA);
             Dictionary<int, System.Collections.BitArray> eiProductStatuses = DB.GetProductStatuses(DBType.PRIVATE_DATA);
             Dictionary<int, ProductPrices> productPrices = DB.GetProductPrices(DBType.PRIVATE_DATA);
 
 
-            var ProductToCategories = addParents(eisproductCategories, IDToParentCategor);
+            var ProductToCategories = addParents(eisproductCategories, IDToParentCategory);
 
             var PRODUCTS = DB.getProducts(DBType.PRIVATE_DATA, ProductToCategories, eiProductStatuses, productPrices);
             DI.DI.VM_APP.AllProducts = PRODUCTS;
