@@ -592,10 +592,10 @@ namespace EvraDor.ViewModels
 
             DI.DI.VM_APP.POST_Init_APP();
 
-            GoToOrderCommand = (ICommand)new RelayCommand(async () => await _GoToOrderCommand());
-            ToggleParametersVissible = (ICommand)new RelayCommand(async () => await _ToggleParametersVissible());
-            FilterReset = (ICommand)new RelayCommand(async () => await _FilterReset());
-            FilterHome = (ICommand)new RelayCommand(async () => await _FilterHome());
+            GoToOrderCommand = new RelayCommand(async () => await _GoToOrderCommand());
+            ToggleParametersVissible = new RelayCommand(async () => await _ToggleParametersVissible());
+            FilterReset = new RelayCommand(async () => await _FilterReset());
+            FilterHome = new RelayCommand(async () => await _FilterHome());
         }
 
         private async Task _FilterHome()
@@ -966,7 +966,7 @@ namespace EvraDor.ViewModels
             {
                 OC_ProductsView.Filter = (Equals(Fulltext, null) ? null :
                     (Fulltext.Length > 0 ?
-                            (item) => ((System.String)((VM_eis_product)item).Name).ComplexContains(Fulltext, StringComparison.CurrentCultureIgnoreCase)
+                            (item) => ((VM_eis_product)item).Name.ComplexContains(Fulltext, StringComparison.CurrentCultureIgnoreCase)
                             : null as Predicate<object>)
                     );
             }

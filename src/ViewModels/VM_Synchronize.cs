@@ -329,7 +329,7 @@ namespace EvraDor.ViewModels
                 {
                     var _Table = SG.ExistujiciTabulky[kvp.Key];
                     i = DownloadedTables.Count();
-                    Progress = (int)(i * iAdd);
+                    Progress = i * iAdd;
                     // The short delay lets the UI render the progress change between tables.
                     await Task.Delay(30);
                     // Only Synced tables are fetched; other types never reach DownloadedTables,
