@@ -577,7 +577,7 @@ namespace EvraDor.ViewModels
         /// </summary>
         public VM_APP_Sortiment()
         {
-            var devide = LicenseManager.UsageMode;
+            var usageMode = LicenseManager.UsageMode;
 
 
             FulltextTimer.Tick += FulltextTimer_Tick;
