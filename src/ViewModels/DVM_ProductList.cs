@@ -49,7 +49,7 @@ namespace EvraDor.ViewModels
             };
             // 64 flags, all false at first; only the indexes set below read as true, and an index
             // of 64 or more would throw.
-            products1.ProductFilterFlags = new System.Collections.BitArray(64);
+            products1.ProductFilterFlags = new System.Collections.BitArray(OS_LandaTor_Dalteto.G.C.FilterBitArraySize);
             products1.ProductFilterFlags.Set(7, true);
             products1.ProductFilterFlags.Set(8, true);
             products1.ProductFilterFlags.Set(2, true);

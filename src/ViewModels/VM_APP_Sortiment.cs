@@ -906,10 +906,10 @@ namespace EvraDor.ViewModels
             {
                 if (!ProductToParents.ContainsKey(prod.Key))
                 {
-                    ProductToParents.Add(prod.Key, new BitArray(256));
+                    ProductToParents.Add(prod.Key, new BitArray(OS_LandaTor_Dalteto.G.C.CategoryBitArraySize));
                 }
 
-                BitArray categoriesFlags = new BitArray(256);
+                BitArray categoriesFlags = new BitArray(OS_LandaTor_Dalteto.G.C.CategoryBitArraySize);
 
                 foreach (int cat in ProdToCategories[prod.Key])
                 {

@@ -223,9 +223,9 @@ namespace EvraDor.ViewModels
                 // Each product key first gets an empty vector; this entry is replaced by the
                 // filled vector at the end of the loop.
                 if (!ProductToParents.ContainsKey(prod.Key))
-                    ProductToParents.Add(prod.Key, new BitArray(256)); //predpoklad je, ze kazdy z produktu bude mit alespon jednu priznakovou flagu
+                    ProductToParents.Add(prod.Key, new BitArray(OS_LandaTor_Dalteto.G.C.CategoryBitArraySize)); //predpoklad je, ze kazdy z produktu bude mit alespon jednu priznakovou flagu
                 //ziskani bitmapoweho vectoru z jednotlivych id
-                BitArray bitarray = new BitArray(256);
+                BitArray bitarray = new BitArray(OS_LandaTor_Dalteto.G.C.CategoryBitArraySize);
                 foreach (var category in ProdToCategories[prod.Key])
                 {
                     if (IDtoBit.ContainsKey(category))
