@@ -1573,7 +1573,7 @@ namespace EvraDor.ViewModels
                 Order03 = getLocalOrder(3);
                 Order04 = getLocalOrder(4);
                 Order05 = getLocalOrder(5);
-                LocalOrders = new ObservableCollection<eis_salesorder>(db.LocalSalesOrders.Where(s => s.LocalId > 5).ToList());
+                LocalOrders = new ObservableCollection<eis_salesorder>(db.LocalSalesOrders.Where(s => s.LocalId > constWorkingOrdersCount).ToList());
                 // Restarts sending after a launch if any finished order was still pending.
                 if (LocalOrders.Any(x => x.Status == SalesOrderStatus.Saved || x.Status == SalesOrderStatus.AwaitingSendResponse))
                 {
