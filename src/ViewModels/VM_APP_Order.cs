@@ -171,7 +171,7 @@ namespace EvraDor.ViewModels {
 
 
                 // Passed by ref, so this call may replace FilterBit11 before it is captured below.
-                U.setfilterType(true, 11, ref FilterBit11);
+                U.setfilterType(true, (int)EvraDor.E.FilterBits.B11_vkosiku, ref FilterBit11);
                 
 
                 // The lambdas are captured now; a later change to the text takes effect only on

@@ -479,19 +479,19 @@ namespace EvraDor.ViewModels
                     category = item => ((VM_eis_product)item).ProductCategoriesFlags[CategoryBit];
                 }
 
-                U.setfilterType(Filter00.Enabled, 0, ref FilterBit00);
-                U.setfilterType(Filter01.Enabled, 1, ref FilterBit01);
-                U.setfilterType(Filter02.Enabled, 2, ref FilterBit02);
-                U.setfilterType(Filter03.Enabled, 3, ref FilterBit03);
-                U.setfilterType(Filter04.Enabled, 4, ref FilterBit04);
-                U.setfilterType(Filter05.Enabled, 5, ref FilterBit05);
-                U.setfilterType(Filter06.Enabled, 6, ref FilterBit06);
-                U.setfilterType(Filter07.Enabled, 7, ref FilterBit07);
-                U.setfilterType(Filter08.Enabled, 8, ref FilterBit08);
-                U.setfilterType(Filter09.Enabled, 9, ref FilterBit09);
-                U.setfilterType(Filter10.Enabled, 10, ref FilterBit10);
-                U.setfilterType(Filter11.Enabled, 11, ref FilterBit11);
-                U.setfilterType(Filter12.Enabled, 12, ref FilterBit12);
+                U.setfilterType(Filter00.Enabled, (int)FilterBits.B00, ref FilterBit00);
+                U.setfilterType(Filter01.Enabled, (int)FilterBits.B01, ref FilterBit01);
+                U.setfilterType(Filter02.Enabled, (int)FilterBits.B02, ref FilterBit02);
+                U.setfilterType(Filter03.Enabled, (int)FilterBits.B03, ref FilterBit03);
+                U.setfilterType(Filter04.Enabled, (int)FilterBits.B04, ref FilterBit04);
+                U.setfilterType(Filter05.Enabled, (int)FilterBits.B05, ref FilterBit05);
+                U.setfilterType(Filter06.Enabled, (int)FilterBits.B06, ref FilterBit06);
+                U.setfilterType(Filter07.Enabled, (int)FilterBits.B07_tisk, ref FilterBit07);
+                U.setfilterType(Filter08.Enabled, (int)FilterBits.B08_chemicky, ref FilterBit08);
+                U.setfilterType(Filter09.Enabled, (int)FilterBits.B09, ref FilterBit09);
+                U.setfilterType(Filter10.Enabled, (int)FilterBits.B10, ref FilterBit10);
+                U.setfilterType(Filter11.Enabled, (int)FilterBits.B11_vkosiku, ref FilterBit11);
+                U.setfilterType(Filter12.Enabled, (int)FilterBits.B12_skladem, ref FilterBit12);
 
                 // All predicates are combined with &&, so a product must pass every enabled
                 // criterion, and evaluation stops at the first failing one.
