@@ -41,7 +41,7 @@ namespace EvraDor.ViewModels
             // Set first; IsSelected compares it with the app's current page, so this item shows as
             // selected only when that page is current.
             TargetPage = ApplicationPage.APP_Sortiment;
-            VM_IconList_Item VM_Icon1 = new VM_IconList_Item()
+            VM_Icon = new VM_IconList_Item()
             {
 
                 IconColor = C.ABO_LightGreen,
@@ -53,10 +53,6 @@ namespace EvraDor.ViewModels
                 IconSize = 20,
                 IconPadding = 3
             };
-
-            // Assigned after the icon is fully set up, so the single VM_Icon notification carries
-            // the finished icon.
-            VM_Icon = VM_Icon1;
             TextName = "Sortiment";
             TextTooltip = "Kompetní dostupný sortiment LandaTor s.r.o. Dalteto";
         }

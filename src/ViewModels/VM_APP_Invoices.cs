@@ -43,8 +43,7 @@ namespace EvraDor.ViewModels
             // value, which is null on first load.
             try
             {
-                ObservableCollection<eis_salesinvoice> _tempinoices = OS_LandaTor_Dalteto.Synchronizator.Classes.DB.getSalesInvoices(EvraDor.Synchronizator.Classes.SE.DBType.PRIVATE_DATA);
-                this.Invoices = new System.Windows.Data.ListCollectionView(_tempinoices);
+                this.Invoices = new System.Windows.Data.ListCollectionView(OS_LandaTor_Dalteto.Synchronizator.Classes.DB.getSalesInvoices(EvraDor.Synchronizator.Classes.SE.DBType.PRIVATE_DATA));
             }
             catch (Exception ex)
             {

@@ -1479,8 +1479,7 @@ namespace EvraDor.ViewModels
 
         public LocalOrderNoteInt GetOrderNoteObject(String json_data)
         {
-            LocalOrderNoteInt ob = JsonConvert.DeserializeObject<LocalOrderNoteInt>(json_data);
-            return ob;
+            return JsonConvert.DeserializeObject<LocalOrderNoteInt>(json_data);
         }
 
         public String GetOrderNoteJSON()
