@@ -589,7 +589,7 @@ namespace EvraDor.ViewModels
             newOrd = null;
             if (ord.isSelected)
             {
-                // The page's choice, as SaveNeeded stores it
+                // The page's choice, as SaveAndDeselectIfSelected stores it
                 ord.Payment = OrderPayment;
                 ord.Delivery = OrderDelivery;
                 Int64 iCurrent = ord.LocalId;
@@ -697,22 +697,22 @@ namespace EvraDor.ViewModels
 
         public void SaveSelectedAndDeselect()
         {
-            if (SaveNeeded(Order01))
+            if (SaveAndDeselectIfSelected(Order01))
                 return;
-            if (SaveNeeded(Order02))
+            if (SaveAndDeselectIfSelected(Order02))
                 return;
-            if (SaveNeeded(Order03))
+            if (SaveAndDeselectIfSelected(Order03))
                 return;
-            if (SaveNeeded(Order04))
+            if (SaveAndDeselectIfSelected(Order04))
                 return;
-            if (SaveNeeded(Order05))
+            if (SaveAndDeselectIfSelected(Order05))
                 return;
         }
         /// <summary>
         /// Writes the screen's payment, delivery and current quantities into the selected slot and
         /// clears its selection. Callers must select another slot afterwards, or no slot is active.
         /// </summary>
-        private Boolean SaveNeeded(eis_salesorder ord)
+        private Boolean SaveAndDeselectIfSelected(eis_salesorder ord)
         {
             if (ord.isSelected)
             {

@@ -20,7 +20,7 @@ namespace EvraDor.Tests
     /// <summary>
     /// Issue 9. VM_Application (its slots, timers and sending) can't be constructed without WPF, so
     /// these tests take the steps it takes with ApplicationDBContext (VM_Synchronize's Migrate,
-    /// ReFill's new slot, SaveNeeded's update) and the Orders page's DB.getSalesOrders.
+    /// ReFill's new slot, SaveAndDeselectIfSelected's update) and the Orders page's DB.getSalesOrders.
     /// </summary>
     [Collection("db")]
     public class OrderDataTests : DbTestBase
