@@ -56,7 +56,7 @@ namespace EvraDor
         /// Downloads each table only after all its child tables that exist in ExistujiciTabulky are
         /// done. SyncStatus reads Corrupt for the whole run.
         /// </summary>
-        private void doawnloadAll()
+        private void downloadAll()
         {
             Dictionary<SE.APP_TABLES, int> ProcessedTables = new Dictionary<SE.APP_TABLES, int>();
             int icisloposlednihotabulky = -1;
