@@ -103,14 +103,14 @@ namespace EvraDor
                             continue;
                         }
 
-                        int isponovka = 0;
+                        int iRemaining = 0;
 
-                        mSync.SyncDownloadTable(value, ref isponovka);
-                        // Only sysfiles repeats, while the call leaves isponovka above zero. Every
+                        mSync.SyncDownloadTable(value, ref iRemaining);
+                        // Only sysfiles repeats, while the call leaves iRemaining above zero. Every
                         // other table gets one call.
-                        while ((key == SE.APP_TABLES.sysfiles) && (isponovka > 0))
+                        while ((key == SE.APP_TABLES.sysfiles) && (iRemaining > 0))
                         {
-                            mSync.SyncDownloadTable(value, ref isponovka);
+                            mSync.SyncDownloadTable(value, ref iRemaining);
                         };
                         ProcessedTables.Add(key, 0);
                     }
