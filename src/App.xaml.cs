@@ -109,7 +109,7 @@ namespace EvraDor
 
             // The mutex name is "BRAROVEL-" plus the MD5 hex of the executable path. Copies run
             // from different folders therefore get different names and do not block each other.
-            String sExeDebugGuid = String.Empty;
+            String sMutexName = String.Empty;
             using (var md5 = MD5.Create())
             {
                 byte[] hash = md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(Assembly.GetExecutingAssembly().Location));
@@ -119,13 +119,13 @@ namespace EvraDor
                 {
                     sb.Append(hash[i].ToString("x2"));
                 }
-                sExeDebugGuid = sb.ToString();
+                sMutexName = sb.ToString();
             }
 
             bool firstApplicationInstance = false;
 
             // Stored on VM_APP.SingleInstanceMutex, so the mutex stays referenced while the app runs.
-            DI.DI.VM_APP.SingleInstanceMutex = new System.Threading.Mutex(false, sExeDebugGuid, out firstApplicationInstance);
+            DI.DI.VM_APP.SingleInstanceMutex = new System.Threading.Mutex(false, sMutexName, out firstApplicationInstance);
 
             // Waits up to 20 seconds. A timeout shows the error page with the "already running"
             // message.
