@@ -26,7 +26,7 @@ namespace EvraDor
     /// Interaction logic for App.xaml
     /// </summary>
     public partial class App : Application
-    { void App_Startup(object sender, StartupEventArgs e)
+    { void ShowMainWindow(object sender, StartupEventArgs e)
         {
             // Shows the main window minimized when "/StartMinimized" is among the arguments.
             bool bMinimized = false;
@@ -80,9 +80,9 @@ namespace EvraDor
                 DI.DI.VM_APP.GoToPage(ApplicationPage.Synchronize);
             }
 
-            // The page is selected on VM_APP before the window exists; App_Startup shows it,
+            // The page is selected on VM_APP before the window exists; ShowMainWindow shows it,
             // minimised with "/StartMinimized".
-            App_Startup(this, e);
+            ShowMainWindow(this, e);
 
         }
         private async Task ApplicationSetupAsync(bool bdeletedatabase)
