@@ -19,16 +19,16 @@ namespace EvraDor.G
         /// <summary>
         /// Gives the stored file path for sDataID when it exists locally; otherwise falls back to
         /// blank.png for products, rewards and category banners, and throws for invoice and abo
-        /// types. Other types leave sImagex as the missing path, or "" when sDataID is null.
+        /// types. Other types leave sFilePath as the missing path, or "" when sDataID is null.
         /// </summary>
-        public static void Check_DATAID(E.ObjectType objectType, string sDataID, out bool bLocalFileExists, out string sImagex)
+        public static void Check_DATAID(E.ObjectType objectType, string sDataID, out bool bLocalFileExists, out string sFilePath)
         {
-            sImagex = "";
+            sFilePath = "";
             bLocalFileExists = false;
             if (!Equals(sDataID, null))
             {
-                sImagex = Path.Combine(OS_LandaTor_Dalteto.G.C.CLIENT_FILESTORAGE, sDataID);
-                if (File.Exists(sImagex))
+                sFilePath = Path.Combine(OS_LandaTor_Dalteto.G.C.CLIENT_FILESTORAGE, sDataID);
+                if (File.Exists(sFilePath))
                 {
                     bLocalFileExists = true;
                 }
@@ -41,14 +41,14 @@ namespace EvraDor.G
                         break;
 
                     case E.ObjectType.Product:
-                        sImagex = Path.Combine(OS_LandaTor_Dalteto.G.C.CLIENT_FILESTORAGE, "blank.png");
+                        sFilePath = Path.Combine(OS_LandaTor_Dalteto.G.C.CLIENT_FILESTORAGE, "blank.png");
                         break;
 
                     case E.ObjectType.Invoice:
                         throw new NotImplementedException("OBJECT TYPE DATAID INVOICE");
 
                     case E.ObjectType.Reward:
-                        sImagex = Path.Combine(OS_LandaTor_Dalteto.G.C.CLIENT_FILESTORAGE, "blank.png");
+                        sFilePath = Path.Combine(OS_LandaTor_Dalteto.G.C.CLIENT_FILESTORAGE, "blank.png");
                         break;
 
                     case E.ObjectType.abo_logo:
@@ -58,7 +58,7 @@ namespace EvraDor.G
                         throw new NotImplementedException("OBJECT TYPE DATAID INVOICE");
 
                     case E.ObjectType.Category_Banner: // banner
-                        sImagex = Path.Combine(OS_LandaTor_Dalteto.G.C.CLIENT_FILESTORAGE, "blank.png");
+                        sFilePath = Path.Combine(OS_LandaTor_Dalteto.G.C.CLIENT_FILESTORAGE, "blank.png");
                         break;
 
                     case E.ObjectType.abo_info:
