@@ -40,9 +40,7 @@ namespace EvraDor
                 {
                     adapterMoney.Fill(dsMoney);
                    
-                    DataTable TableZAM_KARTA = dsMoney.Tables[0];
-
-                    return TableZAM_KARTA;
+                    return dsMoney.Tables[0];
                 }
                 catch (Exception e)
                 {
