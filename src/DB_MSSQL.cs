@@ -90,7 +90,7 @@ namespace EvraDor
                 return ListOSAccounts;
             foreach (DataRow row in TableOSAccounts.Rows)
             {
-                OSApp_Account _OneAccouunt = new OSApp_Account
+                OSApp_Account account = new OSApp_Account
                 {
                     EXTID_eis_user = (string)row["EXTID_eis_user"],
                     EXTID_eis_customer = (string)row["EXTID_eis_customer"],
@@ -103,7 +103,7 @@ namespace EvraDor
 
                 };
 
-                ListOSAccounts.Add(_OneAccouunt);
+                ListOSAccounts.Add(account);
             }
             return ListOSAccounts;
         }
