@@ -64,7 +64,7 @@ namespace EvraDor.Controls
 
         private static object CurrentPagePropertyChanged(DependencyObject d, object value)
         {
-            ApplicationPage ApplicationPage = (ApplicationPage)value;
+            ApplicationPage page = (ApplicationPage)value;
             object viewModelClass = d.GetValue(CurrentPageViewModelProperty);
 
             ContentControl newPageFrame = (d as PageHost).NewPage;
@@ -73,7 +73,7 @@ namespace EvraDor.Controls
             Page_base newPage = newPageFrame.Content as Page_base;
 
             // If the page is already loaded, ignore request
-            if (newPage != null && newPage.ToApplicationPage() == ApplicationPage)
+            if (newPage != null && newPage.ToApplicationPage() == page)
             {
                 // - and update the 'View model class' in case
                 // a new one was passed
@@ -101,7 +101,7 @@ namespace EvraDor.Controls
             }
             // Built with the view model read above, so the caller's CurrentPageViewModel reaches
             // the new page.
-            newPageFrame.Content = ApplicationPage.ToBasePage(viewModelClass); // ----- NEW PAGE   oo
+            newPageFrame.Content = page.ToBasePage(viewModelClass); // ----- NEW PAGE   oo
 
             return value;
         }
