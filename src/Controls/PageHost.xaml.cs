@@ -65,7 +65,7 @@ namespace EvraDor.Controls
         private static object CurrentPagePropertyChanged(DependencyObject d, object value)
         {
             ApplicationPage page = (ApplicationPage)value;
-            object viewModelClass = d.GetValue(CurrentPageViewModelProperty);
+            object viewModel = d.GetValue(CurrentPageViewModelProperty);
 
             ContentControl newPageFrame = (d as PageHost).NewPage;
             ContentControl oldPageFrame = (d as PageHost).OldPage;
@@ -77,7 +77,7 @@ namespace EvraDor.Controls
             {
                 // - and update the 'View model class' in case
                 // a new one was passed
-                newPage.ViewModelObject = viewModelClass;
+                newPage.ViewModelObject = viewModel;
                 return value;
             }
 
@@ -101,7 +101,7 @@ namespace EvraDor.Controls
             }
             // Built with the view model read above, so the caller's CurrentPageViewModel reaches
             // the new page.
-            newPageFrame.Content = page.ToBasePage(viewModelClass); // ----- NEW PAGE   oo
+            newPageFrame.Content = page.ToBasePage(viewModel); // ----- NEW PAGE   oo
 
             return value;
         }
