@@ -186,8 +186,8 @@ namespace EvraDor.HUB
 
         public async Task HUB_2_CLI_SendData(string dataID, int part, bool Last, byte[] data)
         {
-            string sImg = Path.Combine(OS_LandaTor_Dalteto.G.C.CLIENT_FILESTORAGE, dataID);
-            if (!IsInsideFileStorage(sImg))
+            string sFilePath = Path.Combine(OS_LandaTor_Dalteto.G.C.CLIENT_FILESTORAGE, dataID);
+            if (!IsInsideFileStorage(sFilePath))
             {
                 return;
             }
@@ -199,13 +199,13 @@ namespace EvraDor.HUB
             if (DI.DI.VM_APP.DOWNLOADED_DATAIDS.isDone(dataID) == true)
             {
                 // dataID may hold subfolders, so the target directory is created before storing.
-                string p = Path.GetDirectoryName(sImg);
+                string p = Path.GetDirectoryName(sFilePath);
                 if (!Directory.Exists(p))
                 {
                     Directory.CreateDirectory(p);
                 }
 
-                DI.DI.VM_APP.DOWNLOADED_DATAIDS.StoreAndRemove_DataID(dataID, sImg);
+                DI.DI.VM_APP.DOWNLOADED_DATAIDS.StoreAndRemove_DataID(dataID, sFilePath);
 
             }
         }
