@@ -12,7 +12,7 @@ namespace EvraDor
         /// </summary>
         public static void SetValue(DependencyObject sender)
         {
-            SetValue(sender, ((System.Windows.Controls.PasswordBox)(object)sender).SecurePassword.Length > 0);
+            SetValue(sender, ((System.Windows.Controls.PasswordBox)sender).SecurePassword.Length > 0);
 
 
         }
