@@ -14,7 +14,7 @@ namespace EvraDor.G
 {
     public class U
     {
-        public static int UseFlagStartingIndex = 13;
+        public static int UseFlagStartingIndex = (int)E.FilterBits.B13_USE_Leden;
 
         /// <summary>
         /// Gives the stored file path for sDataID when it exists locally; otherwise falls back to
