@@ -8,7 +8,7 @@ using Microsoft.Extensions.Logging;
 
 namespace EvraDor.StubServer
 {
-    public static class StubServer
+    public static class Program
     {
         public static void Main(string[] args)
         {

@@ -30,7 +30,7 @@ namespace EvraDor.Tests
             CultureInfo.CurrentCulture = new CultureInfo("cs-CZ");
             dataFile = Path.Combine(dir, "syncdata.xml");
             File.Copy(Path.Combine(AppContext.BaseDirectory, "syncdata.xml"), dataFile);
-            server = StubServer.StubServer.Build(new[] { "--urls", "http://127.0.0.1:0" }, dataFile);
+            server = StubServer.Program.Build(new[] { "--urls", "http://127.0.0.1:0" }, dataFile);
             server.StartAsync().GetAwaiter().GetResult();
             SG.Config = new OS_Config { WebServerURL = server.Urls.First() + "/external/xmlpogsync/", InstallDirectory = dir,
                 Public = new OS_DBConfig("public.db"), Private = new OS_DBConfig("private.db"), Sync = new OS_DBConfig("sync.db") };
