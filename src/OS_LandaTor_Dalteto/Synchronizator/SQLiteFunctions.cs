@@ -283,7 +283,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 		/// table is dropped and recreated. After that, only missing columns are added. Returns how
 		/// many columns were added.
 		/// </summary>
-		private static int SQLiteValidateTable_AddColumnsIfNotExistDropAndRecreateDatabaseIfExistWithDiferentDatatypeOrColumnsForDelete(SQLiteConnection cn, ref string SQL, PogTableInfo _tableInfo, int _DB)
+		private static int SQLiteValidateTable_AddColumnsIfNotExistDropAndRecreateDatabaseIfExistWithDifferentDatatypeOrColumnsForDelete(SQLiteConnection cn, ref string SQL, PogTableInfo _tableInfo, int _DB)
 		{
 			int iPocetZpracovanychTabulek = 0;
 			Dictionary<string, string> ExistingColumns = SQLiteValidateTable_GetExistingColumnsOfTable(cn, ref SQL, _tableInfo.TableName);
@@ -437,7 +437,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator
 					iPocetZpracovanychTabulek += SQLiteValidateTable_CreateTableIfNotExist(cn, ref SQL, _tableInfo.TableName, _tableInfo.DBISPrimaryKeyName(), _tableInfo.DBISPrimaryKeyDataTypeAndFormat());
 				}
 
-				iPocetZpracovanychTabulek += SQLiteValidateTable_AddColumnsIfNotExistDropAndRecreateDatabaseIfExistWithDiferentDatatypeOrColumnsForDelete(cn, ref SQL, _tableInfo, _DB);
+				iPocetZpracovanychTabulek += SQLiteValidateTable_AddColumnsIfNotExistDropAndRecreateDatabaseIfExistWithDifferentDatatypeOrColumnsForDelete(cn, ref SQL, _tableInfo, _DB);
 
 				//create indexes
 				if (1 == _DB)

@@ -1157,7 +1157,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
         /// declared as int(11) is accepted, because that is how an int(11) key is created.
         /// Recreating drops every row in the table.
         /// </summary>
-        private static int SQLiteValidateTable_AddColumnsIfNotExistDropAndRecreateDatabaseIfExistWithDiferentDatatypeOrColumnsForDelete(ValidatorMode _mode, ref string SQL, PogTableInfo _tableInfo)
+        private static int SQLiteValidateTable_AddColumnsIfNotExistDropAndRecreateDatabaseIfExistWithDifferentDatatypeOrColumnsForDelete(ValidatorMode _mode, ref string SQL, PogTableInfo _tableInfo)
         {
             int added = 0;
             Dictionary<string, string> existingColumns = SQLiteValidateTable_GetExistingColumnsOfTable(_mode, ref SQL, _tableInfo);
@@ -1276,7 +1276,7 @@ namespace OS_LandaTor_Dalteto.Synchronizator.Classes
             try
             {
                 changes += SQLiteValidateTable_CreateTableIfNotExist(_mode, _tableInfo, ref SQL);
-                changes += SQLiteValidateTable_AddColumnsIfNotExistDropAndRecreateDatabaseIfExistWithDiferentDatatypeOrColumnsForDelete(_mode, ref SQL, _tableInfo);
+                changes += SQLiteValidateTable_AddColumnsIfNotExistDropAndRecreateDatabaseIfExistWithDifferentDatatypeOrColumnsForDelete(_mode, ref SQL, _tableInfo);
                 Dictionary<string, bool> indexes = getIndexes(_mode, _tableInfo);
                 if (ValidatorMode.SYNC == _mode)
                 {
